@@ -12,7 +12,6 @@ using System.Net;
 using Refit;
 using System.Threading.Tasks;
 using Core.ViewModels;
-using Xamarin.Insights;
 
 namespace Core
 {
@@ -284,6 +283,7 @@ namespace Core
 
         public async Task ExecuteViewCommand(object p)
         {
+            await PushViewPageAsync(p as string, null);
         }
 
         public Command ActionCommand
@@ -427,7 +427,7 @@ namespace Core
         /// The screen is tracked only after the push completes. If PushAsync throws, no screen view
         /// is recorded.
         /// </summary>
-        public async Task PushViewPageAsync (string path, string title, ViewFragmentDescriptor view, string filterGroupId = null)
+        public async Task PushViewPageAsync (string path, string title, ViewFragmentDescriptor view = null, string filterGroupId = null)
         {
             var p = CreateViewPage(path: path, title: title, view: view, filterGroupId: filterGroupId);
             await Navigation.PushAsync (p, true);

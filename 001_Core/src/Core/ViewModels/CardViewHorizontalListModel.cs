@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using System.Linq;
 using Core.Interfaces;
+using Core.Models;
 using System.Threading.Tasks;
 using Core;
 using Glad.Api.Models;
@@ -27,11 +28,11 @@ namespace Core.ViewModels
 
 			// Replaced after remote load so the list follows the new model items, again cut to
 			// three.
-			this.Items = new ObservableCollectionFast<ListItem>(this.Model.Items.Skip(0).Take(3).ToList());
+			this.Items = new ObservableList<ListItem>(this.Model.Items.Skip(0).Take(3).ToList());
 		}
 
-		ObservableCollectionFast<ListItem> _Items;
-		public ObservableCollectionFast<ListItem> Items
+		ObservableList<ListItem> _Items;
+		public ObservableList<ListItem> Items
 		{
 			get
 			{
@@ -39,7 +40,7 @@ namespace Core.ViewModels
 				{
 					// Built lazily from the current model the first time it is read, with the same
 					// three-item cut.
-					_Items = new ObservableCollectionFast<ListItem>(this.Model.Items.Skip(0).Take(3).ToList());
+					_Items = new ObservableList<ListItem>(this.Model.Items.Skip(0).Take(3).ToList());
 				}
 				return _Items;
 			}

@@ -2,8 +2,6 @@ using Glad.Api.Models;
 using System;
 using Xamarin.Forms;
 using System.Threading.Tasks;
-using Plugin.Geolocator;
-using Plugin.ExternalMaps;
 using Core.Helpers;
 using Plugin.Media;
 using Plugin.Media.Abstractions;

@@ -10,7 +10,6 @@ using Glad.Api.Models.Actions;
 using Xamarin.Forms;
 using Core.Models;
 using Core.Resx;
-using Plugin.Geolocator.Abstractions;
 
 namespace Core.ViewModels
 {

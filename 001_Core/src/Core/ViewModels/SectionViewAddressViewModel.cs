@@ -1,7 +1,6 @@
 using Core.Helpers;
 using Glad.Api.Models;
 using Glad.Api.Models.Actions;
-using Plugin.Contacts;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
 using Xamarin.Forms;

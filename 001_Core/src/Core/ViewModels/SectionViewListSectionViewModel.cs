@@ -41,7 +41,7 @@ namespace Core.ViewModels
 		/// </summary>
 		public async Task ExecuteItemCommand(object p)
 		{
-			var item = p as Item;
+			var item = p as ListItem;
 			// Opens the item's page with its path, title and view.
 			await PushViewPageAsync(item.Path, item.Title, item.View);
 		}

@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using Akavache;
 using Core.ViewModels;
 
 namespace Core.Views

@@ -50,7 +50,7 @@ namespace Core.Views
 				Height = 80,
 			});
 
-			this.infoTitle = ViewExtensions.CreateLabel (style: "TitleTextStyle");
+			this.infoTitle = ViewExtensions.CreateLabel (styleKey: "TitleTextStyle");
 			this.infoTitle.FontSize = 14;
 
 			this.infoAddress = ViewExtensions.CreateLabel ();

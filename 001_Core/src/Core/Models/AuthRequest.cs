@@ -1,0 +1,9 @@
+namespace Core.Models
+{
+	/// <summary>
+	/// The sign-in request sent to /auth.
+	/// </summary>
+	public class AuthRequest
+	{
+	}
+}

@@ -1,0 +1,11 @@
+namespace Core.Services
+{
+	/// <summary>
+	/// The host's loading overlay.
+	/// </summary>
+	public interface ILoadingService
+	{
+		void Show (string text);
+		void Hide ();
+	}
+}
