@@ -1,0 +1,167 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Core.ViewModels;
+using Glad.Stubs;
+using Newtonsoft.Json.Linq;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Glad.Tests
+{
+	public class Issue8Tests
+	{
+		const string EntryPath = "/views/guestbook/entry";
+
+		// The guest home, then a tap on the guest book card: the form on its page, settled.
+		static async Task<GuestBookEntryViewModel> OpenForm ()
+		{
+			var app = await AppHost.StartApp ();
+			Host.Tap ("Sign our guest book");
+			await Host.WaitIdleAsync ();
+			return await AppHost.OnMain (() => (GuestBookEntryViewModel)((NavigationPage)app.MainPage).CurrentPage.BindingContext);
+		}
+
+		// A photo library folder holding one picture named name with the given bytes.
+		static string Library (string name, byte[] bytes)
+		{
+			var folder = Path.Combine (Path.GetTempPath (), Path.GetRandomFileName ());
+			Directory.CreateDirectory (folder);
+			File.WriteAllBytes (Path.Combine (folder, name), bytes);
+			Environment.SetEnvironmentVariable ("GLAD_PHOTO_LIBRARY", folder);
+			return Path.Combine (folder, name);
+		}
+
+		static string PngLibrary () => Library ("beach.png", Convert.FromBase64String ("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
+
+		static async Task<JArray> Entries ()
+		{
+			using (var http = new HttpClient ())
+				return JArray.Parse (await http.GetStringAsync (AppHost.ApiUrl + "/guestbook/entries"));
+		}
+
+		static async Task<string> TapAndWait (string text, params string[] answers)
+		{
+			foreach (var answer in answers)
+				Host.Answers.Enqueue (answer);
+			Host.Tap (text);
+			await Task.Delay (200);
+			return await Host.WaitIdleAsync ();
+		}
+
+		[Fact]
+		public async Task FormShowsTheEntrySeededFromTheDescriptor ()
+		{
+			await OpenForm ();
+			var screen = Host.ScreenText ();
+			Assert.Contains ("[image http://localhost/images/guestbook/lake-view.jpg]", screen);
+			Assert.Contains ("[entry Lakeside bliss]", screen);
+			Assert.Contains ("[entry Portland]", screen);
+			Assert.Contains ("[editor A quiet week by the lake.]", screen);
+			Assert.Contains ("[picker Experience: ★★★★★]", screen);
+			Assert.Contains ("[picker Property: ★★★★]", screen);
+			Assert.Contains ("[picker Value: ★★★]", screen);
+		}
+
+		[Fact]
+		public async Task MissingFieldsAreListedInTheErrorsAlertAndNothingIsSent ()
+		{
+			var vm = await OpenForm ();
+			var sent = (await Entries ()).Count;
+			await AppHost.OnMain (() => {
+				vm.Entry.Title = "";
+				vm.Entry.Message = null;
+				vm.Entry.Experience = 0;
+			});
+			await TapAndWait ("Submit");
+			var alert = Assert.Single (Host.Alerts);
+			Assert.Equal ("Errors", alert.Title);
+			Assert.Equal (new[] { "Title is required", "A message is required.", "Please select an experience rating" },
+				alert.Message.Split ('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries));
+			Assert.Equal (sent, (await Entries ()).Count);
+		}
+
+		[Fact]
+		public async Task PhotoSheetOffersWhatTheDeviceHasAndShowsTheCompressedPick ()
+		{
+			var png = PngLibrary ();
+			try {
+				var vm = await OpenForm ();
+				Host.Compressions.Clear ();
+				var screen = await TapAndWait ("Add a photo", "Choose from library");
+				Assert.Equal (new[] { "Choose from library", "Cancel" }, Host.Alerts.Last ().Buttons);
+				Assert.Equal (new Compression (png, 92, 0, 560), Assert.Single (Host.Compressions));
+				Assert.Contains ($"[image {png}]", screen);
+				Assert.Equal (png, vm.MediaFile.Path);
+
+				Plugin.Media.CrossMedia.NextPickCancelled = true;
+				Assert.Contains ($"[image {png}]", await TapAndWait ("Add a photo", "Choose from library"));
+				Environment.SetEnvironmentVariable ("GLAD_CAMERA_PHOTO", png);
+				Assert.Contains ($"[image {png}]", await TapAndWait ("Add a photo"));
+				Assert.Equal (new[] { "Take photo", "Choose from library", "Cancel" }, Host.Alerts.Last ().Buttons);
+				Assert.Single (Host.Compressions);
+
+				Environment.SetEnvironmentVariable ("GLAD_CAMERA_PHOTO", null);
+				Environment.SetEnvironmentVariable ("GLAD_PHOTO_LIBRARY", null);
+				await TapAndWait ("Add a photo");
+				Assert.Equal ("No Camera", Host.Alerts.Last ().Title);
+			} finally {
+				Environment.SetEnvironmentVariable ("GLAD_CAMERA_PHOTO", null);
+				Environment.SetEnvironmentVariable ("GLAD_PHOTO_LIBRARY", null);
+			}
+		}
+
+		[Fact]
+		public async Task SubmitSendsTheEntryWithItsPhotoThenRefreshesAndPops ()
+		{
+			PngLibrary ();
+			var refreshed = 0;
+			var subscriber = new object ();
+			MessagingCenter.Subscribe<GuestBookEntryViewModel> (subscriber, "GuestbookRefresh", _ => refreshed++);
+			try {
+				await OpenForm ();
+				await TapAndWait ("Add a photo", "Choose from library");
+				var screen = await TapAndWait ("Submit");
+				Assert.Equal (1, refreshed);
+				Assert.DoesNotContain ("[button Submit]", screen);
+				Assert.Contains ("Sign our guest book", screen);
+				var kept = (await Entries ()).Last ();
+				Assert.Equal (EntryPath, (string)kept ["path"]);
+				Assert.Equal ("Lakeside bliss", (string)kept ["title"]);
+				Assert.Equal ("Portland", (string)kept ["homeTown"]);
+				Assert.Equal ("A quiet week by the lake.", (string)kept ["message"]);
+				Assert.Equal (new[] { 5, 4, 3 }, new[] { (int)kept ["experience"], (int)kept ["property"], (int)kept ["value"] });
+				Assert.Equal ("http://localhost/images/guestbook/lake-view.jpg", (string)kept ["image"]);
+				Assert.True ((bool)kept ["hasPhoto"]);
+			} finally {
+				MessagingCenter.Unsubscribe<GuestBookEntryViewModel> (subscriber, "GuestbookRefresh");
+				Environment.SetEnvironmentVariable ("GLAD_PHOTO_LIBRARY", null);
+			}
+		}
+
+		[Fact]
+		public async Task SubmitShowsTheServersRefusalAndTheNoNetworkAlert ()
+		{
+			Library ("scan.jpg", new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9 });
+			try {
+				await OpenForm ();
+				var sent = (await Entries ()).Count;
+				await TapAndWait ("Add a photo", "Choose from library");
+				var screen = await TapAndWait ("Submit");
+				Assert.Equal ("The photo must be a JPEG or PNG image.", Host.Alerts.Last ().Message);
+				Assert.Contains ("[button Submit]", screen);
+				Assert.Equal (sent, (await Entries ()).Count);
+
+				AppHost.StopApi ();
+				await TapAndWait ("Submit");
+				Assert.Equal ("No connection", Host.Alerts.Last ().Title);
+				Assert.Contains ("[button Submit]", Host.ScreenText ());
+			} finally {
+				Environment.SetEnvironmentVariable ("GLAD_PHOTO_LIBRARY", null);
+				AppHost.StartApi ();
+			}
+		}
+	}
+}
