@@ -27,6 +27,12 @@ namespace Glad.Tests
 			return await Host.WaitIdleAsync ();
 		}
 
+		static async Task<string> SetMainPage (App app)
+		{
+			await AppHost.OnMain (app.SetMainPage);
+			return await Host.WaitIdleAsync ();
+		}
+
 		[Fact]
 		public async Task FirstRunShowsTheWalkthroughThenTheHome ()
 		{
@@ -42,9 +48,8 @@ namespace Glad.Tests
 			Assert.IsType<NavigationPage> (app.MainPage);
 			Assert.Contains ("HasViewedWalkthrough", File.ReadAllText (Host.PropertiesFile));
 
-			var next2 = await AppHost.OnMain (() => Host.Run (new App (new Glad.Config ())));
-			await AppHost.OnMain (next2.SetMainPage);
-			Assert.Contains ("Front desk", await Host.WaitIdleAsync ());
+			var again = await AppHost.OnMain (() => Host.Run (new App (new Glad.Config ())));
+			Assert.Contains ("Front desk", await SetMainPage (again));
 		}
 
 		[Fact]
@@ -53,7 +58,7 @@ namespace Glad.Tests
 			var app = await AppHost.StartApp ();
 			var token = (await new ApiServiceClient ().Auth (new AuthRequest ())).access_token;
 			Assert.Equal (token, IdentityContext.Current.AccessToken);
-			var screen = await Run (() => app.SetMainPage ());
+			var screen = await SetMainPage (app);
 			var tabs = Assert.IsType<MyStayPage> (app.MainPage);
 			Assert.Equal (new [] { "Stay", "Area" }, tabs.Children.Select (t => t.Title));
 			Assert.All (tabs.Children, t => Assert.IsType<ViewPage> (((NavigationPage)t).RootPage));
@@ -70,7 +75,7 @@ namespace Glad.Tests
 			Assert.Empty (Host.Alerts);
 
 			await new ApiServiceClient ().Auth (new AuthRequest ());
-			await Run (() => app.SetMainPage ());
+			await SetMainPage (app);
 			screen = await Run (() => app.Logout ());
 			Assert.Contains ("Front desk", screen);
 			Assert.Null (IdentityContext.Current.AccessToken);
@@ -96,7 +101,7 @@ namespace Glad.Tests
 			Assert.Single (app.MainPage.Navigation.NavigationStack);
 
 			await new ApiServiceClient ().Auth (new AuthRequest ());
-			await Run (() => app.SetMainPage ());
+			await SetMainPage (app);
 			await Run (() => Vm.ViewCommand.Execute ("/views/mystay/area"));
 			var tabs = app.MainPage;
 			Assert.Contains ("Check-in", await Run (() => Vm.PopToRootCommand.Execute (null)));
