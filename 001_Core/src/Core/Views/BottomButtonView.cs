@@ -12,7 +12,7 @@ namespace Core.Views
     public class BottomButtonView : Grid
     {
         public static readonly BindableProperty ButtonsProperty = BindableProperty.Create(
-            "Buttons", typeof(List<BaseAction>), typeof(BottomButtonView), null, BindingMode.OneWay, null);
+            "Buttons", typeof(List<BaseAction>), typeof(BottomButtonView), null, BindingMode.OneWay, null, OnButtonsChanged);
         public static readonly BindableProperty ParentPathProperty = BindableProperty.Create(
             "ParentPath", typeof(string), typeof(BottomButtonView), null, BindingMode.OneWay, null);
 
@@ -125,6 +125,8 @@ namespace Core.Views
 
         private void BuildButtons()
         {
+            layout.Children.Clear();
+            layout.ColumnDefinitions.Clear();
             if (Buttons != null && Buttons.Count > 0)
             {
                 for(int x = 0; x < Buttons.Count; x++)
