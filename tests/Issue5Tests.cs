@@ -41,10 +41,10 @@ namespace Glad.Tests
 				"- [image cruise.jpg] | Sunset cruise | Two hours on the bay. | Call to book",
 				"- Around town | Harbor Grill | [icon ChevronRight] | Luigi's | [icon ChevronRight] | Dune Cafe | [icon ChevronRight] | Anchor Bistro | [icon ChevronRight] | All restaurants | [icon ChevronRight]\n",
 				"- By cuisine | [image seafood.jpg] | Seafood | [image italian.jpg] | Italian | [image cafes.jpg] | Cafes\n",
-				"- [image placeholder_75.png] | [icon sign] | House rules | Quiet hours and check-out.", "- [image tips.jpg] | Local tips | What the locals love." })
+				"- [image placeholder_75.png] | [icon sign] | Check-out | Quiet hours and check-out.", "- [image tips.jpg] | Local tips | What the locals love." })
 				Assert.Contains (row, home);
 			foreach (var (tap, shows) in new [] { ("Dining", "Dining\n[search"), ("Explore", "Explore\n- [icon fork] | Restaurants"),
-				("House rules", "House rules\n[web Quiet after 10 pm."), ("Local tips", "Local tips\n- [icon fork] | Restaurants"),
+				("Check-out", "Check-out\n[web Quiet after 10 pm."), ("Local tips", "Local tips\n- [icon fork] | Restaurants"),
 				("Luigi's", "Luigi's\n[web Family pasta") }) {
 				Assert.StartsWith (shows, await TapAsync (tap));
 				await BackAsync ();
