@@ -55,15 +55,19 @@ namespace Glad.Tests
 			Assert.Equal ("tel:5550142", Assert.Single (Host.OpenedUris).ToString ());
 
 			var vm = (CardListViewModel)Current.BindingContext;
-			var (cards, descriptor) = (vm.Cards, vm.ViewFragmentDescriptor);
+			var card = vm.Cards.OfType<CardViewHorizontalListModel> ().Single ();
 			var busy = new System.Collections.Generic.List<bool> ();
-			vm.PropertyChanged += (s, e) => {
-				if (e.PropertyName == "Cards")
-					vm.Cards.CollectionChanged += (c, a) => busy.AddRange (a.NewItems.OfType<CardViewHorizontalListModel> ().Select (h => h.IsBusy));
+			card.PropertyChanged += (s, e) => {
+				if (e.PropertyName == "IsBusy")
+					busy.Add (card.IsBusy);
 			};
+			await AppHost.OnMain (() => card.CheckForRemoteReload ());
+			Assert.Equal (home, await Host.WaitIdleAsync ());
+			Assert.Equal (new [] { true, false }, busy);
+
+			var (cards, descriptor) = (vm.Cards, vm.ViewFragmentDescriptor);
 			await AppHost.OnMain (() => ((IListViewController)Find<ListView> (Current)).SendRefreshing ());
 			Assert.Equal (home, await Host.WaitIdleAsync ());
-			Assert.Equal (new [] { true }, busy);
 			Assert.NotSame (cards, vm.Cards);
 			Assert.NotSame (descriptor, vm.ViewFragmentDescriptor);
 			Assert.False (vm.IsRefreshing);
