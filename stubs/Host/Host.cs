@@ -46,6 +46,9 @@ namespace Glad.Stubs
 		// Exceptions that escaped work on the main thread: on a phone, the app would have crashed.
 		public static List<Exception> Errors { get; } = new List<Exception> ();
 
+		// The device's GPS position, as the app's LocationService is told it.
+		public static Xamarin.Forms.Maps.Position? Position { get; set; }
+
 		public static bool QuitRequested { get; internal set; }
 
 		public static string PropertiesFile => Environment.GetEnvironmentVariable ("GLAD_PROPERTIES_FILE") ?? Path.Combine (Path.GetTempPath (), "glad-properties.json");
@@ -65,6 +68,7 @@ namespace Glad.Stubs
 				DependencyService.RegisterSingleton<ITrackerService> (new TrackerService ());
 				DependencyService.RegisterSingleton<ICompressionService> (new CompressionService ());
 				DependencyService.RegisterSingleton<IShareService> (new ShareService ());
+				DependencyService.RegisterSingleton<ILocationProvider> (new LocationProvider ());
 				MessagingCenter.Subscribe<Page, AlertArguments> (gate, Page.AlertSignalName, (page, alert) => {
 					var answer = NextAnswer () ?? alert.Accept ?? alert.Cancel;
 					Record (Alerts, new Alert (alert.Title, alert.Message, new [] { alert.Accept, alert.Cancel }.Where (b => b != null).ToArray (), answer));

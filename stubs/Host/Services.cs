@@ -1,7 +1,8 @@
 // Stand-ins for the phone's app services that the host hands the app through DependencyService: the loading HUD,
-// analytics, image compression and the share sheet. Each records what the app asked of it in Host's lists.
+// analytics, image compression, the share sheet and the GPS. Each records what the app asked of it in Host's lists.
 using System.Threading.Tasks;
 using Core.Services;
+using Xamarin.Forms.Maps;
 
 namespace Glad.Stubs
 {
@@ -44,6 +45,12 @@ namespace Glad.Stubs
 			Host.Record (Host.Shares, new Share (message, url));
 			return Task.CompletedTask;
 		}
+	}
+
+	// No GPS is here: the position is Host.Position, unknown (null) unless a caller sets it.
+	sealed class LocationProvider : ILocationProvider
+	{
+		public Task<Position?> GetPositionAsync () => Task.FromResult (Host.Position);
 	}
 
 	public sealed record Compression (string Path, int Quality, int Width, int Height);
