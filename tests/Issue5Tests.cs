@@ -6,30 +6,14 @@ using Core.ViewModels;
 using Glad.Stubs;
 using Xamarin.Forms;
 using Xunit;
+using static Glad.Tests.AppHost;
 
 namespace Glad.Tests
 {
 	public class Issue5Tests
 	{
-		static Page Current => ((NavigationPage)App.Instance.MainPage).CurrentPage;
-
-		static T Find<T> (Element element) where T : Element => element as T
-			?? ((IElementController)element).LogicalChildren.Select (Find<T>).FirstOrDefault (e => e != null);
-
-		static Task<string> TapAsync (string text)
-		{
-			Host.Tap (text);
-			return Host.WaitIdleAsync ();
-		}
-
 		// The map page's title and its pins' labels.
 		static string MapShown (string screen) => screen.Split ('\n') [0] + ": " + string.Join (", ", screen.Split ('\n').Where (l => l.StartsWith ("[pin ")).Select (l => l.Substring (5, l.IndexOf (" |") - 5)));
-
-		static async Task BackAsync ()
-		{
-			await AppHost.OnMain (() => App.Instance.MainPage.Navigation.PopAsync (false));
-			await Host.WaitIdleAsync ();
-		}
 
 		[Fact]
 		public async Task CardListShowsEveryCardAndOpensTheirPages ()

@@ -15,8 +15,6 @@ namespace Glad.Tests
 	{
 		static IEnumerable<Element> All (Element e) => new [] { e }.Concat (((IElementController)e).LogicalChildren.SelectMany (All));
 
-		static Page Current (Core.App app) => ((NavigationPage)app.MainPage).CurrentPage;
-
 		static void InOrder (string text, params string[] parts)
 		{
 			var at = 0;
@@ -37,7 +35,7 @@ namespace Glad.Tests
 				"Please read the house rules.", "[icon ChevronRight]", "[map]", "[pin Seaside House", "[pin Town Beach", "section-view-address",
 				"★★★★☆", "Ann B.", "Lovely stay", "We will be back.", "Amenities", "Pool", "Spa",
 				"[icon phone]", "Call the owner", "Email the owner", "[icon share]", "Share", "[icon map-marker]", "Directions", "[button BOOK]");
-			var page = Current (app);
+			var page = AppHost.Current;
 			var scroll = All (page).OfType<ExtendedScrollView> ().Single ();
 			var sections = ((Layout<View>)((Layout<View>)scroll.Content).Children [0]).Children;
 			Assert.Equal (15, sections.Count);
@@ -69,7 +67,7 @@ namespace Glad.Tests
 			await AppHost.OnMain (() => page.Navigation.PopAsync ());
 			Host.Tap ("Pool");
 			InOrder (await Host.WaitIdleAsync (), "Pool", "Heated pool", "[pin Pool");
-			Assert.Equal (new Position (41.53, -70.63), All (Current (app)).OfType<Map> ().Single ().VisibleRegion.Center);
+			Assert.Equal (new Position (41.53, -70.63), All (AppHost.Current).OfType<Map> ().Single ().VisibleRegion.Center);
 		}
 
 		class Areas
@@ -89,7 +87,7 @@ namespace Glad.Tests
 				ItemTemplate = new DataTemplate (() => new AreaSelectorViewCell (areas)),
 				ItemsSource = new [] { new AreaSelectorRowViewModel { Item1 = harbor } },
 			};
-			await AppHost.OnMain (() => Current (app).Navigation.PushAsync (new ContentPage { Title = "Areas", Content = list }));
+			await AppHost.OnMain (() => AppHost.Current.Navigation.PushAsync (new ContentPage { Title = "Areas", Content = list }));
 			Assert.Contains ("- [image harbor.jpg] | Harbor", await Host.WaitIdleAsync ());
 			var cell = All (((ViewCell)((ITemplatedItemsView<Cell>)list).TemplatedItems.Single ()).View).ToList ();
 			var picture = cell.OfType<RemoteImage> ().Single ();

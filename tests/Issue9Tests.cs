@@ -7,6 +7,7 @@ using Core.Views;
 using Glad.Stubs;
 using Xamarin.Forms;
 using Xunit;
+using static Glad.Tests.AppHost;
 
 namespace Glad.Tests
 {
@@ -15,8 +16,6 @@ namespace Glad.Tests
 	/// </summary>
 	public class Issue9Tests
 	{
-		static Page Current => ((NavigationPage)App.Instance.MainPage).CurrentPage;
-
 		static async Task OpenActions ()
 		{
 			await AppHost.StartApp ();
@@ -29,15 +28,10 @@ namespace Glad.Tests
 		// Taps, returns the screen it leads to, and goes back as the phone's back button does.
 		static async Task<string> Visit (string text)
 		{
-			Host.Tap (text);
-			var screen = await Host.WaitIdleAsync ();
-			await AppHost.OnMain (() => App.Instance.MainPage.Navigation.PopAsync ());
-			await Host.WaitIdleAsync ();
+			var screen = await TapAsync (text);
+			await BackAsync ();
 			return screen;
 		}
-
-		static T Find<T> (Element element) where T : Element => element as T
-			?? ((IElementController)element).LogicalChildren.Select (Find<T>).FirstOrDefault (e => e != null);
 
 		[Fact]
 		public async Task ActionListRunsEachActionType ()
