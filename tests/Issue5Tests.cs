@@ -107,30 +107,36 @@ namespace Glad.Tests
 		[Fact]
 		public async Task DebugScreenLoadsSignsInAndOut ()
 		{
-			await AppHost.StartApp ();
-			var vm = new TestViewModel ();
-			var page = new TestPage { BindingContext = vm };
-			Assert.Empty (((StackLayout)page.Content).Children);
-			await AppHost.OnMain (() => App.Instance.MainPage.Navigation.PushAsync (page));
-			await AppHost.OnMain (vm.LoadAsync);
-			Assert.Equal ("Favorites\n[toolbar Logout]\n[search (Search)]\n[picker Filter: ]\n- [image grill.jpg] | Harbor Grill | Fish on the quay\n- [icon fork] | Luigi's | Pasta and pizza\n"
-				+ "- [icon fork] | Dune Cafe | Coffee by the beach\n- [image anchor.jpg] | Anchor Bistro | Chowder and pasta\n", await Host.WaitIdleAsync ());
+			System.Environment.SetEnvironmentVariable ("GLAD_DEBUG_SCREEN", "1");
+			try {
+				await AppHost.StartApp ();
+				var screen = "Favorites\n[toolbar Logout]\n[button Auth]\n[button Guest Home]\n[button My Stay]\n[search (Search)]\n[picker Filter: ]\n- [image grill.jpg] | Harbor Grill | Fish on the quay\n"
+					+ "- [icon fork] | Luigi's | Pasta and pizza\n- [icon fork] | Dune Cafe | Coffee by the beach\n- [image anchor.jpg] | Anchor Bistro | Chowder and pasta\n";
+				Assert.Equal (screen, await Host.WaitIdleAsync ());
+				await TapAsync ("My Stay");
+				Assert.StartsWith ("error: Refit.ApiException: Response status code does not indicate success: 401", Host.Alerts.Last ().ToString ());
 
-			await AppHost.OnMain (vm.ExecuteLoginCommand);
-			await Host.WaitIdleAsync ();
-			var token = Core.Data.IdentityContext.Current.AccessToken;
-			Assert.NotEmpty (token);
-			Assert.Equal ($"result: {token} [OK] -> OK", Host.Alerts.Last ().ToString ());
+				await TapAsync ("Auth");
+				var token = Core.Data.IdentityContext.Current.AccessToken;
+				Assert.NotEmpty (token);
+				Assert.Equal ($"result: {token} [OK] -> OK", Host.Alerts.Last ().ToString ());
+				await TapAsync ("My Stay");
+				Assert.StartsWith ("result: {\"name\":\"Guest\",\"property\":\"Seaside Cottage\"", Host.Alerts.Last ().ToString ());
+				Assert.StartsWith ("Home\n", await TapAsync ("Guest Home"));
+				await BackAsync ();
+				Assert.Equal (screen, await Host.WaitIdleAsync ());
 
-			await AppHost.OnMain (() => ((IMenuItemController)page.ToolbarItems [0]).Activate ());
-			Assert.StartsWith ("Home\n", await Host.WaitIdleAsync ());
-			Assert.False (Core.Data.IdentityContext.Current.IsSignedIn);
-			Assert.StartsWith ("Signed out: ", Host.Alerts.Last ().ToString ());
+				await AppHost.OnMain (() => ((IMenuItemController)Current.ToolbarItems [0]).Activate ());
+				Assert.Equal (screen, await Host.WaitIdleAsync ());
+				Assert.False (Core.Data.IdentityContext.Current.IsSignedIn);
+				Assert.StartsWith ("Signed out: ", Host.Alerts.Last ().ToString ());
 
-			AppHost.StopApi ();
-			await AppHost.OnMain (vm.ExecuteLoginCommand);
-			await Host.WaitIdleAsync ();
-			Assert.Matches ("^error: [\\w.]+Exception: ", Host.Alerts.Last ().ToString ());
+				AppHost.StopApi ();
+				await TapAsync ("Auth");
+				Assert.Matches ("^error: [\\w.]+Exception: ", Host.Alerts.Last ().ToString ());
+			} finally {
+				System.Environment.SetEnvironmentVariable ("GLAD_DEBUG_SCREEN", null);
+			}
 		}
 	}
 }

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Core;
 using Core.Services;
@@ -19,6 +20,7 @@ namespace Glad.Stubs
 	{
 		static readonly object gate = new object ();
 		static Page[] shown = new Page[0];
+		static int requests;
 
 		internal static MainThread Main { get; private set; }
 
@@ -59,6 +61,13 @@ namespace Glad.Stubs
 				if (Main != null)
 					return;
 				Main = new MainThread (Render);
+				// The app's HTTP requests under way, as the phone's network indicator shows them.
+				ActivitySource.AddActivityListener (new ActivityListener {
+					ShouldListenTo = source => source.Name == "System.Net.Http",
+					Sample = (ref ActivityCreationOptions<ActivityContext> options) => ActivitySamplingResult.AllData,
+					ActivityStarted = _ => Interlocked.Increment (ref requests),
+					ActivityStopped = _ => Interlocked.Decrement (ref requests)
+				});
 				Device.PlatformServices = new PlatformServices ();
 				Device.Info = new PhoneInfo ();
 				Device.SetIdiom (TargetIdiom.Phone);
@@ -91,8 +100,8 @@ namespace Glad.Stubs
 			return app;
 		}
 
-		// Waits until the screen has settled: the main thread has run what was queued, nothing shows a spinner or the
-		// HUD, and the screen text stayed the same for a few refreshes. Returns that text. Throws when the app crashed
+		// Waits until the screen has settled: the main thread has run what was queued, no request is under way, nothing
+		// shows a spinner or the HUD, and the screen text stayed the same for a few refreshes. Returns that text. Throws when the app crashed
 		// on the main thread, or when the screen is still busy after the timeout.
 		public static async Task<string> WaitIdleAsync (int timeoutMilliseconds = 20000)
 		{
@@ -108,7 +117,7 @@ namespace Glad.Stubs
 						Errors.Clear ();
 						throw new AggregateException ("The app crashed on the main thread.", errors);
 					}
-				stable = !busy && text == last ? stable + 1 : 0;
+				stable = !busy && Volatile.Read (ref requests) == 0 && text == last ? stable + 1 : 0;
 				if (stable == 0 && clock.ElapsedMilliseconds > timeoutMilliseconds)
 					throw new TimeoutException ("The screen did not settle:\n" + text);
 				last = text;

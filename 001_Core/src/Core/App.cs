@@ -43,11 +43,18 @@ namespace Core
 		public bool IsMyStayRoot { get; set; }
 
 		/// <summary>
-		/// The walkthrough until it was viewed, then the My Stay tabs when signed in (a 401 signs
-		/// out), else the guest home.
+		/// The debug screen when the setting GLAD_DEBUG_SCREEN is 1; else the walkthrough until it
+		/// was viewed, then the My Stay tabs when signed in (a 401 signs out), else the guest home.
 		/// </summary>
 		public async Task SetMainPage ()
 		{
+			if (Environment.GetEnvironmentVariable ("GLAD_DEBUG_SCREEN") == "1") {
+				var debug = new TestViewModel { Navigation = new ViewModelNavigation () };
+				IsMyStayRoot = false;
+				MainPage = new NavigationPage (new TestPage { BindingContext = debug });
+				await debug.LoadAsync ();
+				return;
+			}
 			var identity = IdentityContext.Current;
 			if (!identity.HasViewedWalkthrough) {
 				IsMyStayRoot = false;

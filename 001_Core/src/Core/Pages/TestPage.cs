@@ -5,13 +5,14 @@ using Splat;
 using Xamarin.Forms;
 using Newtonsoft.Json;
 using System;
+using System.Linq;
 using Core.Data;
 
 namespace Core.Pages
 {
     /// <summary>
-    /// Debug screen: the constructor builds only an empty StackLayout, and the search bar and list
-    /// are added each time the page appears.
+    /// Debug screen: the constructor builds the Auth, Guest Home and My Stay buttons, and the search
+    /// bar and list are added below them the first time the page appears.
     /// </summary>
     public class TestPage : BasePage
     {
@@ -26,8 +27,6 @@ namespace Core.Pages
             // for every tap.
             var service = Locator.Current.GetService<IApiServiceClient>();
 
-            // The Auth, Guest Home and My Stay buttons are created and bound but never added to
-            // the layout, so they stay off screen.
             var loginButton = new Button {
                 Text = "Auth"
             };
@@ -57,7 +56,7 @@ namespace Core.Pages
             };
 
             // Zero padding lets the search bar and list run to the page edges.
-            var stackLayout = new StackLayout();
+            var stackLayout = new StackLayout { Children = { loginButton, guestHomeButton, myStayButton } };
             stackLayout.Padding = 0;
             Content = stackLayout;
         }
@@ -65,9 +64,11 @@ namespace Core.Pages
         protected override void OnAppearing() {
             base.OnAppearing();
 
-            // OnAppearing can run more than once, so each time a fresh search bar and list are
-            // added below the earlier ones.
+            // OnAppearing runs each time the page comes back into view; the search bar and list
+            // are added only the first time.
             var stackLayout = (Content as StackLayout);
+            if (stackLayout.Children.OfType<SearchBar>().Any())
+                return;
 
             var searchbar = new SearchBar {
                 Placeholder = "Search",
