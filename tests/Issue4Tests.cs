@@ -131,11 +131,15 @@ namespace Glad.Tests
 		public async Task WithoutTheApiTheAppTellsOfNoNetwork ()
 		{
 			var app = await AppHost.StartApp ();
+			var home = Host.ScreenText ();
 			AppHost.StopApi ();
 			try {
 				Assert.False (await ApiServiceClient.IsConnected ());
 				await AppHost.OnMain (app.DisplayNoNetworkAlert);
 				Assert.Equal ("No connection", Assert.Single (Host.Alerts).Title);
+				await Run (() => ((IListViewController)AppHost.Find<ListView> (Top)).SendRefreshing ());
+				Assert.Equal (home, await Host.WaitIdleAsync ());
+				Assert.False (Vm.IsRefreshing);
 			} finally {
 				AppHost.StartApi ();
 			}

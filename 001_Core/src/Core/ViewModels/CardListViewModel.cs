@@ -37,8 +37,6 @@ namespace Core.ViewModels
 				// load.
 				this.ViewFragmentDescriptor = await this.service.GetViewAsync(Path, IsRefreshing).ConfigureAwait(false);
 				ViewLoaded();
-				// Only reached on success; on an exception IsRefreshing stays true.
-				IsRefreshing = false;
 			}
 			catch (ApiException e)
 			{
@@ -47,6 +45,10 @@ namespace Core.ViewModels
 			catch (Exception e)
 			{
 				HandleException(e);
+			}
+			finally
+			{
+				IsRefreshing = false;
 			}
 		}
 
