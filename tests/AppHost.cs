@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -75,24 +74,6 @@ namespace Glad.Tests
 
 		// The page on top of the main navigation stack.
 		public static Page Current => ((NavigationPage)App.Instance.MainPage).CurrentPage;
-
-		// The element itself or its first logical descendant of type T.
-		public static T Find<T> (Element element) where T : Element => element as T
-			?? ((IElementController)element).LogicalChildren.Select (Find<T>).FirstOrDefault (e => e != null);
-
-		// Taps the text and returns the screen it leads to.
-		public static Task<string> TapAsync (string text)
-		{
-			Host.Tap (text);
-			return Host.WaitIdleAsync ();
-		}
-
-		// Goes back as the phone's back button does.
-		public static async Task BackAsync ()
-		{
-			await OnMain (() => App.Instance.MainPage.Navigation.PopAsync (false));
-			await Host.WaitIdleAsync ();
-		}
 
 		public static Task<T> OnMain<T> (Func<T> func) => Device.InvokeOnMainThreadAsync (func);
 

@@ -6,7 +6,6 @@ using Core.Data;
 using Core.Models;
 using Core.Pages;
 using Core.ViewModels;
-using Core.Views;
 using Glad.Stubs;
 using Splat;
 using Xamarin.Forms;
@@ -38,13 +37,10 @@ namespace Glad.Tests
 		{
 			var app = await AppHost.StartApp (viewedWalkthrough: false);
 			Assert.Contains ("Welcome to Glad", Host.ScreenText ());
-			var layout = (StackLayout)((WalkthroughView)((ViewPage)app.MainPage).Content).Content;
-			var next = layout.GestureRecognizers.OfType<SwipeGestureRecognizer> ().First (g => g.Direction == SwipeDirection.Left);
-			Assert.Contains ("Explore the area", await Run (() => next.SendSwiped (layout, SwipeDirection.Left)));
+			Assert.Contains ("Explore the area", await Host.ActAsync ("swipe left"));
 			Assert.Equal ("Explore the area", ((WalkthroughViewModel)Vm).CurrentPage.Title);
 
-			Host.Tap ("Get Started");
-			Assert.Contains ("Front desk", await Host.WaitIdleAsync ());
+			Assert.Contains ("Front desk", await Host.ActAsync ("Get Started"));
 			Assert.IsType<NavigationPage> (app.MainPage);
 			Assert.Contains ("HasViewedWalkthrough", File.ReadAllText (Host.PropertiesFile));
 
@@ -63,6 +59,8 @@ namespace Glad.Tests
 			Assert.Equal (new [] { "Stay", "Area" }, tabs.Children.Select (t => t.Title));
 			Assert.All (tabs.Children, t => Assert.IsType<ViewPage> (((NavigationPage)t).RootPage));
 			Assert.Contains ("Check-in", screen);
+			Assert.StartsWith ("Area\nStay | [Area]\n- Harbor Cafe", await Host.ActAsync ("Area"));
+			Assert.StartsWith ("Town Beach\nStay | [Area]\n[web A sandy beach", await Host.ActAsync ("Town Beach"));
 			Assert.True (app.IsMyStayRoot);
 			var stay = await Locator.Current.GetService<IApiServiceClient> ().MyStay ();
 			Assert.Equal ("Guest", (string)stay.Fields ["name"]);
@@ -137,8 +135,7 @@ namespace Glad.Tests
 				Assert.False (await ApiServiceClient.IsConnected ());
 				await AppHost.OnMain (app.DisplayNoNetworkAlert);
 				Assert.Equal ("No connection", Assert.Single (Host.Alerts).Title);
-				await Run (() => ((IListViewController)AppHost.Find<ListView> (Top)).SendRefreshing ());
-				Assert.Equal (home, await Host.WaitIdleAsync ());
+				Assert.Equal (home, await Host.ActAsync ("refresh"));
 				Assert.False (Vm.IsRefreshing);
 			} finally {
 				AppHost.StartApi ();

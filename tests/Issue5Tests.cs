@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
 using Core;
-using Core.Pages;
 using Core.ViewModels;
 using Glad.Stubs;
 using Xamarin.Forms;
@@ -27,15 +26,14 @@ namespace Glad.Tests
 				"- By cuisine | [image seafood.jpg] | Seafood | [image italian.jpg] | Italian | [image cafes.jpg] | Cafes\n",
 				"- [image placeholder_75.png] | [icon sign] | Check-out | Quiet hours and check-out.", "- [image tips.jpg] | Local tips | What the locals love." })
 				Assert.Contains (row, home);
-			foreach (var (tap, shows) in new [] { ("Dining", "Dining\n[search"), ("Explore", "Explore\n- [icon fork] | Restaurants"),
+			foreach (var (tap, shows) in new [] { ("Front desk", "Front desk\n[web The front desk is open"), ("Dining", "Dining\n[search"), ("Explore", "Explore\n- [icon fork] | Restaurants"),
 				("Check-out", "Check-out\n[web Quiet after 10 pm."), ("Local tips", "Local tips\n- [icon fork] | Restaurants"),
 				("Luigi's", "Luigi's\n[web Family pasta") }) {
-				Assert.StartsWith (shows, await TapAsync (tap));
-				await BackAsync ();
+				Assert.StartsWith (shows, await Host.ActAsync (tap));
+				await Host.ActAsync ("back");
 			}
 			Assert.Empty (Host.OpenedUris);
-			Host.Tap ("Sunset cruise");
-			await Host.WaitIdleAsync ();
+			await Host.ActAsync ("Sunset cruise");
 			Assert.Equal ("tel:5550142", Assert.Single (Host.OpenedUris).ToString ());
 
 			var vm = (CardListViewModel)Current.BindingContext;
@@ -50,8 +48,7 @@ namespace Glad.Tests
 			Assert.Equal (new [] { true, false }, busy);
 
 			var (cards, descriptor) = (vm.Cards, vm.ViewFragmentDescriptor);
-			await AppHost.OnMain (() => ((IListViewController)Find<ListView> (Current)).SendRefreshing ());
-			Assert.Equal (home, await Host.WaitIdleAsync ());
+			Assert.Equal (home, await Host.ActAsync ("refresh"));
 			Assert.NotSame (cards, vm.Cards);
 			Assert.NotSame (descriptor, vm.ViewFragmentDescriptor);
 			Assert.False (vm.IsRefreshing);
@@ -61,12 +58,12 @@ namespace Glad.Tests
 		public async Task SimpleListRowsOpenTheirPagesAgainAndAgain ()
 		{
 			await AppHost.StartApp ();
-			Assert.StartsWith ("Explore\n- [icon fork] | Restaurants | [icon ChevronRight]\n- [icon map-marker] | Cuisines | [icon ChevronRight]\n", await TapAsync ("Explore"));
+			Assert.StartsWith ("Explore\n- [icon fork] | Restaurants | [icon ChevronRight]\n- [icon map-marker] | Cuisines | [icon ChevronRight]\n", await Host.ActAsync ("Explore"));
 			var vm = (SimpleListViewModel)Current.BindingContext;
 			for (var i = 0; i < 2; i++) {
-				Assert.StartsWith ("Cuisines\n- Seafood | [icon ChevronRight]", await TapAsync ("Cuisines"));
+				Assert.StartsWith ("Cuisines\n- Seafood | [icon ChevronRight]", await Host.ActAsync ("Cuisines"));
 				Assert.Null (vm.SelectedItem);
-				await BackAsync ();
+				await Host.ActAsync ("back");
 			}
 			Assert.Equal (new [] { "/views/explore", "/views/explore/cuisines", "/views/explore/cuisines" }, Host.TrackedScreens.Skip (Host.TrackedScreens.Count - 3));
 		}
@@ -75,33 +72,27 @@ namespace Glad.Tests
 		public async Task ImageListFiltersSearchesAndMapsItsRows ()
 		{
 			await AppHost.StartApp ();
-			Assert.StartsWith ("Italian\n[search (Search)]\n[picker Filter: Italian]\n- [icon fork] | Luigi's | Pasta and pizza\n- [image anchor.jpg] | Anchor Bistro | Chowder and pasta\n[button MAP]\n", await TapAsync ("Italian"));
-			var picker = Find<Picker> (((IListViewController)Find<ListView> (Current)).HeaderElement);
-			Assert.Equal (new [] { "All", "Seafood", "Italian", "Cafes" }, picker.Items);
-			await AppHost.OnMain (() => picker.SelectedIndex = 1);
-			Assert.EndsWith ("[picker Filter: Seafood]\n- [image grill.jpg] | Harbor Grill | Fish on the quay\n- [image anchor.jpg] | Anchor Bistro | Chowder and pasta\n[button MAP]\n", await Host.WaitIdleAsync ());
-			await AppHost.OnMain (() => Find<SearchBar> (Current).Text = "PASTA");
-			Assert.Contains ("Seafood]\n- [image anchor.jpg] | Anchor Bistro | Chowder and pasta\n[button", await Host.WaitIdleAsync ());
-			Assert.Equal ("Seafood: Anchor Bistro", MapShown (await TapAsync ("MAP")));
-			await BackAsync ();
-			await AppHost.OnMain (() => picker.SelectedIndex = 0);
+			Assert.StartsWith ("Italian\n[search (Search)]\n[picker Filter: Italian]\n- [icon fork] | Luigi's | Pasta and pizza\n- [image anchor.jpg] | Anchor Bistro | Chowder and pasta\n[button MAP]\n", await Host.ActAsync ("Italian"));
+			Assert.Equal (new [] { "All", "Seafood", "Italian", "Cafes" }, Host.Find<Picker> ().Items);
+			Assert.EndsWith ("[picker Filter: Seafood]\n- [image grill.jpg] | Harbor Grill | Fish on the quay\n- [image anchor.jpg] | Anchor Bistro | Chowder and pasta\n[button MAP]\n", await Host.ActAsync ("pick Filter=Seafood"));
+			Assert.Contains ("Seafood]\n- [image anchor.jpg] | Anchor Bistro | Chowder and pasta\n[button", await Host.ActAsync ("type Search=PASTA"));
+			Assert.Equal ("Seafood: Anchor Bistro", MapShown (await Host.ActAsync ("MAP")));
+			await Host.ActAsync ("back");
+			await Host.ActAsync ("pick Filter=All");
 			foreach (var (search, rows) in new [] { ("pasta", "Anchor Bistro Luigi's"), ("oyster", "Harbor Grill"), ("oven", "Luigi's"), ("cafes", "Dune Cafe"), ("quay", "Harbor Grill") }) {
-				await AppHost.OnMain (() => Find<SearchBar> (Current).Text = search);
-				await Host.WaitIdleAsync ();
+				await Host.ActAsync ("type Search=" + search);
 				Assert.Equal (rows, string.Join (" ", ((ImageListViewModel)Current.BindingContext).Items.Select (r => r.Title)));
 			}
-			Assert.Equal ("Results for \"quay\": Harbor Grill", MapShown (await TapAsync ("MAP")));
-			await BackAsync ();
-			await AppHost.OnMain (() => Find<SearchBar> (Current).Text = "zzz");
-			Assert.EndsWith ("[picker Filter: All]\nNo results\n[button MAP]\n", await Host.WaitIdleAsync ());
-			await AppHost.OnMain (() => picker.SelectedIndex = 3);
-			Assert.StartsWith ("Italian\n", await TapAsync ("MAP"));
+			Assert.Equal ("Results for \"quay\": Harbor Grill", MapShown (await Host.ActAsync ("MAP")));
+			await Host.ActAsync ("back");
+			Assert.EndsWith ("[picker Filter: All]\nNo results\n[button MAP]\n", await Host.ActAsync ("type Search=zzz"));
+			await Host.ActAsync ("pick Filter=Cafes");
+			Assert.StartsWith ("Italian\n", await Host.ActAsync ("MAP"));
 			Assert.Equal ("Map: There are no places to show on the map. [OK] -> OK", Host.Alerts.Last ().ToString ());
-			Assert.StartsWith ("Dune Cafe\n[web Coffee", await TapAsync ("Dune Cafe"));
-			await BackAsync ();
-			await AppHost.OnMain (() => ((IListViewController)Find<ListView> (Current)).SendRefreshing ());
-			Assert.Contains ("[picker Filter: All]\n- [image grill.jpg] | Harbor Grill | Fish on the quay\n- [icon fork] | Luigi's", await Host.WaitIdleAsync ());
-			Assert.Equal ("Restaurants: Harbor Grill, Luigi's, Anchor Bistro", MapShown (await TapAsync ("MAP")));
+			Assert.StartsWith ("Dune Cafe\n[web Coffee", await Host.ActAsync ("Dune Cafe"));
+			await Host.ActAsync ("back");
+			Assert.Contains ("[picker Filter: All]\n- [image grill.jpg] | Harbor Grill | Fish on the quay\n- [icon fork] | Luigi's", await Host.ActAsync ("refresh"));
+			Assert.Equal ("Restaurants: Harbor Grill, Luigi's, Anchor Bistro", MapShown (await Host.ActAsync ("MAP")));
 		}
 
 		[Fact]
@@ -113,26 +104,24 @@ namespace Glad.Tests
 				var screen = "Favorites\n[toolbar Logout]\n[button Auth]\n[button Guest Home]\n[button My Stay]\n[search (Search)]\n[picker Filter: ]\n- [image grill.jpg] | Harbor Grill | Fish on the quay\n"
 					+ "- [icon fork] | Luigi's | Pasta and pizza\n- [icon fork] | Dune Cafe | Coffee by the beach\n- [image anchor.jpg] | Anchor Bistro | Chowder and pasta\n";
 				Assert.Equal (screen, await Host.WaitIdleAsync ());
-				await TapAsync ("My Stay");
+				await Host.ActAsync ("My Stay");
 				Assert.StartsWith ("error: Refit.ApiException: Response status code does not indicate success: 401", Host.Alerts.Last ().ToString ());
 
-				await TapAsync ("Auth");
+				await Host.ActAsync ("Auth");
 				var token = Core.Data.IdentityContext.Current.AccessToken;
 				Assert.NotEmpty (token);
 				Assert.Equal ($"result: {token} [OK] -> OK", Host.Alerts.Last ().ToString ());
-				await TapAsync ("My Stay");
+				await Host.ActAsync ("My Stay");
 				Assert.StartsWith ("result: {\"name\":\"Guest\",\"property\":\"Seaside Cottage\"", Host.Alerts.Last ().ToString ());
-				Assert.StartsWith ("Home\n", await TapAsync ("Guest Home"));
-				await BackAsync ();
-				Assert.Equal (screen, await Host.WaitIdleAsync ());
+				Assert.StartsWith ("Home\n", await Host.ActAsync ("Guest Home"));
+				Assert.Equal (screen, await Host.ActAsync ("back"));
 
-				await AppHost.OnMain (() => ((IMenuItemController)Current.ToolbarItems [0]).Activate ());
-				Assert.Equal (screen, await Host.WaitIdleAsync ());
+				Assert.Equal (screen, await Host.ActAsync ("Logout"));
 				Assert.False (Core.Data.IdentityContext.Current.IsSignedIn);
 				Assert.StartsWith ("Signed out: ", Host.Alerts.Last ().ToString ());
 
 				AppHost.StopApi ();
-				await TapAsync ("Auth");
+				await Host.ActAsync ("Auth");
 				Assert.Matches ("^error: [\\w.]+Exception: ", Host.Alerts.Last ().ToString ());
 			} finally {
 				System.Environment.SetEnvironmentVariable ("GLAD_DEBUG_SCREEN", null);

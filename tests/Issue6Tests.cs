@@ -13,8 +13,6 @@ namespace Glad.Tests
 {
 	public class Issue6Tests
 	{
-		static IEnumerable<Element> All (Element e) => new [] { e }.Concat (((IElementController)e).LogicalChildren.SelectMany (All));
-
 		static void InOrder (string text, params string[] parts)
 		{
 			var at = 0;
@@ -29,23 +27,21 @@ namespace Glad.Tests
 		public async Task SectionListShowsEverySectionTypeAndRunsItsTaps ()
 		{
 			var app = await AppHost.StartApp ();
-			Host.Tap ("Our property");
-			var text = await Host.WaitIdleAsync ();
+			var text = await Host.ActAsync ("Our property");
 			InOrder (text, "Our property", "[image seaside-house.jpg]", "Seaside House", "Sleeps six", "Steps from the beach",
 				"Please read the house rules.", "[icon ChevronRight]", "[map]", "[pin Seaside House", "[pin Town Beach", "section-view-address",
 				"★★★★☆", "Ann B.", "Lovely stay", "We will be back.", "Amenities", "Pool", "Spa",
 				"[icon phone]", "Call the owner", "Email the owner", "[icon share]", "Share", "[icon map-marker]", "Directions", "[button BOOK]");
-			var page = AppHost.Current;
-			var scroll = All (page).OfType<ExtendedScrollView> ().Single ();
+			var scroll = Host.Elements ().OfType<ExtendedScrollView> ().Single ();
 			var sections = ((Layout<View>)((Layout<View>)scroll.Content).Children [0]).Children;
 			Assert.Equal (15, sections.Count);
 			Assert.All (sections.Where ((v, i) => i % 2 == 1), v => Assert.IsType<SeparatorView> (v));
 			Assert.Equal (7, sections.Count (v => v is SeparatorView));
-			var map = All (page).OfType<Map> ().Single ();
+			var map = Host.Elements ().OfType<Map> ().Single ();
 			Assert.Equal (new Position (41.5, -70.6), map.VisibleRegion.Center);
 
 			// The first image section is the header behind the scroll view: pulled down it zooms, scrolled it moves slower.
-			var header = All (page).OfType<SectionViewImageView> ().Single ();
+			var header = Host.Elements ().OfType<SectionViewImageView> ().Single ();
 			Assert.DoesNotContain (header, sections);
 			var image = (Image)header.Content;
 			// The host has no layout pass: give the header the bounds the phone's layout would.
@@ -62,12 +58,10 @@ namespace Glad.Tests
 			Assert.Equal (new [] { "tel:5550123", "geo:41.51,-70.61?q=41.51,-70.61(House)", "tel:5550199" }, Host.OpenedUris.Select (u => u.OriginalString));
 			Assert.Contains (new Share ("Seaside House", "http://example.com/house"), Host.Shares);
 
-			Host.Tap ("Please read the house rules.");
-			InOrder (await Host.WaitIdleAsync (), "House rules", "Quiet after ten");
-			await AppHost.OnMain (() => page.Navigation.PopAsync ());
-			Host.Tap ("Pool");
-			InOrder (await Host.WaitIdleAsync (), "Pool", "Heated pool", "[pin Pool");
-			Assert.Equal (new Position (41.53, -70.63), All (AppHost.Current).OfType<Map> ().Single ().VisibleRegion.Center);
+			InOrder (await Host.ActAsync ("Please read the house rules."), "House rules", "Quiet after ten");
+			await Host.ActAsync ("back");
+			InOrder (await Host.ActAsync ("Pool"), "Pool", "Heated pool", "[pin Pool");
+			Assert.Equal (new Position (41.53, -70.63), Host.Elements ().OfType<Map> ().Single ().VisibleRegion.Center);
 		}
 
 		class Areas
@@ -89,11 +83,9 @@ namespace Glad.Tests
 			};
 			await AppHost.OnMain (() => AppHost.Current.Navigation.PushAsync (new ContentPage { Title = "Areas", Content = list }));
 			Assert.Contains ("- [image harbor.jpg] | Harbor", await Host.WaitIdleAsync ());
-			var cell = All (((ViewCell)((ITemplatedItemsView<Cell>)list).TemplatedItems.Single ()).View).ToList ();
-			var picture = cell.OfType<RemoteImage> ().Single ();
-			var strip = (ContentView)cell.OfType<Label> ().Single ().Parent;
+			var strip = (ContentView)Host.Elements (list).OfType<Label> ().Single ().Parent;
 			Assert.True (strip.BackgroundColor.A > 0.5 && strip.BackgroundColor.R == 0);
-			await AppHost.OnMain (() => picture.GestureRecognizers.OfType<TapGestureRecognizer> ().Single ().SendTapped (picture));
+			Host.Tap ("harbor.jpg");
 			Assert.Equal (new object [] { harbor }, areas.Selected);
 		}
 	}

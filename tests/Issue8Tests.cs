@@ -19,8 +19,7 @@ namespace Glad.Tests
 		static async Task<GuestBookEntryViewModel> OpenForm ()
 		{
 			var app = await AppHost.StartApp ();
-			Host.Tap ("Sign our guest book");
-			await Host.WaitIdleAsync ();
+			await Host.ActAsync ("Sign our guest book");
 			return await AppHost.OnMain (() => (GuestBookEntryViewModel)((NavigationPage)app.MainPage).CurrentPage.BindingContext);
 		}
 
@@ -40,15 +39,6 @@ namespace Glad.Tests
 		{
 			using (var http = new HttpClient ())
 				return JArray.Parse (await http.GetStringAsync (AppHost.ApiUrl + "/guestbook/entries"));
-		}
-
-		static async Task<string> TapAndWait (string text, params string[] answers)
-		{
-			foreach (var answer in answers)
-				Host.Answers.Enqueue (answer);
-			Host.Tap (text);
-			await Task.Delay (200);
-			return await Host.WaitIdleAsync ();
 		}
 
 		[Fact]
@@ -75,7 +65,7 @@ namespace Glad.Tests
 				vm.Entry.Message = null;
 				vm.Entry.Experience = 0;
 			});
-			await TapAndWait ("Submit");
+			await Host.ActAsync ("Submit");
 			var alert = Assert.Single (Host.Alerts);
 			Assert.Equal ("Errors", alert.Title);
 			Assert.Equal (new[] { "Title is required", "A message is required.", "Please select an experience rating" },
@@ -90,22 +80,24 @@ namespace Glad.Tests
 			try {
 				var vm = await OpenForm ();
 				Host.Compressions.Clear ();
-				var screen = await TapAndWait ("Add a photo", "Choose from library");
+				await Host.ActAsync ("answer Choose from library");
+				var screen = await Host.ActAsync ("Add a photo");
 				Assert.Equal (new[] { "Choose from library", "Cancel" }, Host.Alerts.Last ().Buttons);
 				Assert.Equal (new Compression (png, 92, 0, 560), Assert.Single (Host.Compressions));
 				Assert.Contains ($"[image {png}]", screen);
 				Assert.Equal (png, vm.MediaFile.Path);
 
 				Plugin.Media.CrossMedia.NextPickCancelled = true;
-				Assert.Contains ($"[image {png}]", await TapAndWait ("Add a photo", "Choose from library"));
+				await Host.ActAsync ("answer Choose from library");
+				Assert.Contains ($"[image {png}]", await Host.ActAsync ("Add a photo"));
 				Environment.SetEnvironmentVariable ("GLAD_CAMERA_PHOTO", png);
-				Assert.Contains ($"[image {png}]", await TapAndWait ("Add a photo"));
+				Assert.Contains ($"[image {png}]", await Host.ActAsync ("Add a photo"));
 				Assert.Equal (new[] { "Take photo", "Choose from library", "Cancel" }, Host.Alerts.Last ().Buttons);
 				Assert.Single (Host.Compressions);
 
 				Environment.SetEnvironmentVariable ("GLAD_CAMERA_PHOTO", null);
 				Environment.SetEnvironmentVariable ("GLAD_PHOTO_LIBRARY", null);
-				await TapAndWait ("Add a photo");
+				await Host.ActAsync ("Add a photo");
 				Assert.Equal ("No Camera", Host.Alerts.Last ().Title);
 			} finally {
 				Environment.SetEnvironmentVariable ("GLAD_CAMERA_PHOTO", null);
@@ -122,8 +114,9 @@ namespace Glad.Tests
 			MessagingCenter.Subscribe<GuestBookEntryViewModel> (subscriber, "GuestbookRefresh", _ => refreshed++);
 			try {
 				await OpenForm ();
-				await TapAndWait ("Add a photo", "Choose from library");
-				var screen = await TapAndWait ("Submit");
+				await Host.ActAsync ("answer Choose from library");
+				await Host.ActAsync ("Add a photo");
+				var screen = await Host.ActAsync ("Submit");
 				Assert.Equal (1, refreshed);
 				Assert.DoesNotContain ("[button Submit]", screen);
 				Assert.Contains ("Sign our guest book", screen);
@@ -148,14 +141,15 @@ namespace Glad.Tests
 			try {
 				await OpenForm ();
 				var sent = (await Entries ()).Count;
-				await TapAndWait ("Add a photo", "Choose from library");
-				var screen = await TapAndWait ("Submit");
+				await Host.ActAsync ("answer Choose from library");
+				await Host.ActAsync ("Add a photo");
+				var screen = await Host.ActAsync ("Submit");
 				Assert.Equal ("The photo must be a JPEG or PNG image.", Host.Alerts.Last ().Message);
 				Assert.Contains ("[button Submit]", screen);
 				Assert.Equal (sent, (await Entries ()).Count);
 
 				AppHost.StopApi ();
-				await TapAndWait ("Submit");
+				await Host.ActAsync ("Submit");
 				Assert.Equal ("No connection", Host.Alerts.Last ().Title);
 				Assert.Contains ("[button Submit]", Host.ScreenText ());
 			} finally {

@@ -19,8 +19,7 @@ namespace Glad.Tests
 		static async Task OpenActions ()
 		{
 			await AppHost.StartApp ();
-			Host.Tap ("Get in touch");
-			Assert.StartsWith ("Get in touch\n", await Host.WaitIdleAsync ());
+			Assert.StartsWith ("Get in touch\n", await Host.ActAsync ("Get in touch"));
 			Host.Shares.Clear ();
 			Host.TrackedEvents.Clear ();
 		}
@@ -28,8 +27,8 @@ namespace Glad.Tests
 		// Taps, returns the screen it leads to, and goes back as the phone's back button does.
 		static async Task<string> Visit (string text)
 		{
-			var screen = await TapAsync (text);
-			await BackAsync ();
+			var screen = await Host.ActAsync (text);
+			await Host.ActAsync ("back");
 			return screen;
 		}
 
@@ -39,8 +38,7 @@ namespace Glad.Tests
 			await OpenActions ();
 			foreach (var row in new [] { "Call the front desk", "Email the concierge", "Text the host", "Share this stay", "Find us", "Show shops",
 				"Invite others", "Remove invite", "Add to favorites", "Like on Facebook", "Change reservation", "Back to the start" }) {
-				Host.Tap (row);
-				Assert.StartsWith ("Get in touch\n", await Host.WaitIdleAsync ());
+				Assert.StartsWith ("Get in touch\n", await Host.ActAsync (row));
 			}
 			Assert.Equal (new [] { "tel:5550100", "mailto:concierge@glad.example?subject=Late%20check-in&body=We%20arrive%20at%2011%20pm.",
 				"sms:5550103?body=Towels%20please", "geo:44.39,-68.2?q=44.39,-68.2(Glad%20Inn)" }, Host.OpenedUris.Select (u => u.OriginalString));
@@ -64,24 +62,21 @@ namespace Glad.Tests
 		public async Task CardLabelsBottomButtonsAndActionBarRunTheirActions ()
 		{
 			await AppHost.StartApp ();
-			Assert.Equal (0, await AppHost.OnMain (() => Find<BottomButtonView> (Current).HeightRequest));
+			Assert.Equal (0, Host.Find<BottomButtonView> ().HeightRequest);
 			Assert.StartsWith ("Hours\n- Desk open 24 hours", await Visit ("Hours"));
-			Host.Tap ("Email");
-			await Host.WaitIdleAsync ();
+			await Host.ActAsync ("Email");
 			Assert.Equal ("mailto:stay@glad.example?subject=Hi&body=Hello", Host.OpenedUris.Last ().OriginalString);
 
-			Host.Tap ("Get in touch");
-			Assert.EndsWith ("[button TELL A FRIEND]\n[button MESSAGE US]\n", await Host.WaitIdleAsync ());
-			var bar = await AppHost.OnMain (() => Find<BottomButtonView> (Current));
-			var columns = ((Grid)Find<Button> (bar).Parent).ColumnDefinitions;
+			Assert.EndsWith ("[button TELL A FRIEND]\n[button MESSAGE US]\n", await Host.ActAsync ("Get in touch"));
+			var bar = Host.Find<BottomButtonView> ();
+			var columns = ((Grid)Host.Find<Button> (root: bar).Parent).ColumnDefinitions;
 			Assert.Equal (2, columns.Count);
 			Assert.All (columns, c => Assert.Equal (GridLength.Star, c.Width));
 			Assert.Equal (40, bar.HeightRequest);
 
 			Host.Shares.Clear ();
 			foreach (var text in new [] { "TELL A FRIEND", "MESSAGE US", "Ring", "Write", "Directions" }) {
-				Host.Tap (text);
-				await Host.WaitIdleAsync ();
+				await Host.ActAsync (text);
 			}
 			Assert.Equal (new [] { new Share ("Glad Inn", "https://glad.example/") }, Host.Shares);
 			Assert.Equal (new [] { "sms:5550104?body=Hi", "tel:+15550102", "mailto:desk@glad.example?subject=Hello&body=Hi", "geo:44.39,-68.2?q=44.39,-68.2(Glad%20Inn)" },

@@ -55,5 +55,8 @@ namespace Glad.Stubs
 
 	public sealed record Compression (string Path, int Quality, int Width, int Height);
 
-	public sealed record Share (string Message, string Url);
+	public sealed record Share (string Message, string Url)
+	{
+		public override string ToString () => $"{Message} {Url}";
+	}
 }
