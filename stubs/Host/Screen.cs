@@ -66,7 +66,7 @@ namespace Glad.Stubs
 
 		public void Walk (Element element)
 		{
-			if (element is VisualElement visual && (!visual.IsVisible || visual.Opacity <= 0))
+			if (Host.Hidden (element))
 				return;
 			switch (element) {
 			case Label label:

@@ -111,10 +111,13 @@ namespace Glad.Stubs
 			throw new InvalidOperationException (none);
 		}
 
+		// What the user can't see: a hidden or fully transparent element, and so all inside it.
+		internal static bool Hidden (Element element) => element is VisualElement visual && (!visual.IsVisible || visual.Opacity <= 0);
+
 		// The element, unless hidden, and what it shows: its children, or a list's header, rows and footer.
 		static IEnumerable<Element> Shown (Element element)
 		{
-			if (element == null || element is VisualElement visual && (!visual.IsVisible || visual.Opacity <= 0))
+			if (element == null || Hidden (element))
 				return Enumerable.Empty<Element> ();
 			var children = element is ListView list
 				? ((ITemplatedItemsView<Cell>)list).TemplatedItems.OfType<ViewCell> ().Select (c => (Element)c.View)
@@ -125,7 +128,7 @@ namespace Glad.Stubs
 
 		static bool TapIn (Element element, string text, Element row)
 		{
-			if (element is VisualElement visual && (!visual.IsVisible || visual.Opacity <= 0))
+			if (Hidden (element))
 				return false;
 			switch (element) {
 			case Button button when ScreenWriterText (button).Contains (text):
