@@ -37,11 +37,14 @@ namespace Plugin.Media.Abstractions
 
 		public string Path { get; }
 
-		// A fresh stream over the file as it is now; the caller disposes it.
-		public Stream GetStream () => File.OpenRead (Path);
+		bool disposed;
+
+		// A fresh stream over the file as it is now; the caller disposes it. A disposed file gives none.
+		public Stream GetStream () => disposed ? throw new ObjectDisposedException (nameof (MediaFile)) : File.OpenRead (Path);
 
 		public void Dispose ()
 		{
+			disposed = true;
 		}
 	}
 }
