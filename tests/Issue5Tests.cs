@@ -1,3 +1,4 @@
+using System.Collections.Specialized;
 using System.Linq;
 using System.Threading.Tasks;
 using Core;
@@ -48,7 +49,13 @@ namespace Glad.Tests
 			Assert.Equal (new [] { true, false }, busy);
 
 			var (cards, descriptor) = (vm.Cards, vm.ViewFragmentDescriptor);
+			var offMainThread = new System.Collections.Generic.List<bool> ();
+			vm.PropertyChanged += (s, e) => {
+				if (e.PropertyName == "Cards")
+					offMainThread.Add (Device.IsInvokeRequired);
+			};
 			Assert.Equal (home, await Host.ActAsync ("refresh"));
+			Assert.Equal (new [] { false }, offMainThread);
 			Assert.NotSame (cards, vm.Cards);
 			Assert.NotSame (descriptor, vm.ViewFragmentDescriptor);
 			Assert.False (vm.IsRefreshing);
@@ -78,7 +85,14 @@ namespace Glad.Tests
 			Assert.Contains ("Seafood]\n- [image anchor.jpg] | Anchor Bistro | Chowder and pasta\n[button", await Host.ActAsync ("type Search=PASTA"));
 			Assert.Equal ("Seafood: Anchor Bistro", MapShown (await Host.ActAsync ("MAP")));
 			await Host.ActAsync ("back");
+			var list = (ImageListViewModel)Current.BindingContext;
+			var changes = new System.Collections.Generic.List<NotifyCollectionChangedEventArgs> ();
+			list.Items.CollectionChanged += (s, e) => changes.Add (e);
 			await Host.ActAsync ("pick Filter=All");
+			Assert.Equal ("Anchor Bistro Luigi's", string.Join (" ", list.Items.Select (r => r.Title)));
+			var add = Assert.Single (changes, e => e.Action == NotifyCollectionChangedAction.Add);
+			Assert.Equal (0, add.NewStartingIndex);
+			Assert.Equal (list.Items, add.NewItems.Cast<object> ());
 			foreach (var (search, rows) in new [] { ("pasta", "Anchor Bistro Luigi's"), ("oyster", "Harbor Grill"), ("oven", "Luigi's"), ("cafes", "Dune Cafe"), ("quay", "Harbor Grill") }) {
 				await Host.ActAsync ("type Search=" + search);
 				Assert.Equal (rows, string.Join (" ", ((ImageListViewModel)Current.BindingContext).Items.Select (r => r.Title)));
@@ -86,9 +100,10 @@ namespace Glad.Tests
 			Assert.Equal ("Results for \"quay\": Harbor Grill", MapShown (await Host.ActAsync ("MAP")));
 			await Host.ActAsync ("back");
 			Assert.EndsWith ("[picker Filter: All]\nNo results\n[button MAP]\n", await Host.ActAsync ("type Search=zzz"));
-			await Host.ActAsync ("pick Filter=Cafes");
+			Assert.EndsWith ("[picker Filter: Cafes]\nNo results\n[button MAP]\n", await Host.ActAsync ("pick Filter=Cafes"));
 			Assert.StartsWith ("Italian\n", await Host.ActAsync ("MAP"));
 			Assert.Equal ("Map: There are no places to show on the map. [OK] -> OK", Host.Alerts.Last ().ToString ());
+			await Host.ActAsync ("type Search=");
 			Assert.StartsWith ("Dune Cafe\n[web Coffee", await Host.ActAsync ("Dune Cafe"));
 			await Host.ActAsync ("back");
 			Assert.Contains ("[picker Filter: All]\n- [image grill.jpg] | Harbor Grill | Fish on the quay\n- [icon fork] | Luigi's", await Host.ActAsync ("refresh"));

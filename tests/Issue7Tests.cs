@@ -67,6 +67,9 @@ namespace Glad.Tests
 			Assert.Equal (20, text.Split ('\n').Count (l => l == "[icon rain]" || l == "[icon cloudy]") - 2);
 			Assert.Contains ("Friday\n[icon rain]\n63\n52\nSaturday\n[icon partly-cloudy]\n66\n54\nShowers through the weekend.\n", text);
 			Assert.Contains ("Feels Like:\n59\n˚\nChance of Rain:\n35\n%\nHumidity:\n80\n%\nWind:\n7\nDew Point:\n50\n˚\nVisibility:\n8.3\nmi\nCloud Cover:\n43\n%\n", text);
+			var readings = (Grid)Host.Find<Label> (l => l.Text == "Feels Like:").Parent;
+			Assert.Equal (7, readings.Children.OfType<StackLayout> ().Count ());
+			Assert.All (readings.Children.OfType<StackLayout> (), row => Assert.Equal (5, row.Children [0].WidthRequest));
 		}
 
 		[Fact]

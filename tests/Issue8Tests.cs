@@ -137,7 +137,7 @@ namespace Glad.Tests
 		[Fact]
 		public async Task SubmitShowsTheServersRefusalAndTheNoNetworkAlert ()
 		{
-			Library ("scan.jpg", new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9 });
+			var scan = Library ("scan.jpg", new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9 });
 			try {
 				await OpenForm ();
 				var sent = (await Entries ()).Count;
@@ -146,7 +146,15 @@ namespace Glad.Tests
 				var screen = await Host.ActAsync ("Submit");
 				Assert.Equal ("The photo must be a JPEG or PNG image.", Host.Alerts.Last ().Message);
 				Assert.Contains ("[button Submit]", screen);
+				Host.Alerts.Clear ();
+				await Host.ActAsync ("Submit");
+				Assert.Equal ("The photo must be a JPEG or PNG image.", Assert.Single (Host.Alerts).Message);
 				Assert.Equal (sent, (await Entries ()).Count);
+
+				// The picked photo is gone by the time of the submit: the HUD hides and the form stays.
+				File.Delete (scan);
+				Assert.Contains ("[button Submit]", await Host.ActAsync ("Submit"));
+				Assert.Null (Host.HudText);
 
 				AppHost.StopApi ();
 				await Host.ActAsync ("Submit");

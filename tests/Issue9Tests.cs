@@ -62,7 +62,8 @@ namespace Glad.Tests
 		public async Task CardLabelsBottomButtonsAndActionBarRunTheirActions ()
 		{
 			await AppHost.StartApp ();
-			Assert.Equal (0, Host.Find<BottomButtonView> ().HeightRequest);
+			var homeBar = Host.Find<BottomButtonView> ();
+			Assert.Equal (0, homeBar.HeightRequest);
 			Assert.StartsWith ("Hours\n- Desk open 24 hours", await Visit ("Hours"));
 			await Host.ActAsync ("Email");
 			Assert.Equal ("mailto:stay@glad.example?subject=Hi&body=Hello", Host.OpenedUris.Last ().OriginalString);
@@ -73,6 +74,8 @@ namespace Glad.Tests
 			Assert.Equal (2, columns.Count);
 			Assert.All (columns, c => Assert.Equal (GridLength.Star, c.Width));
 			Assert.Equal (40, bar.HeightRequest);
+			await AppHost.OnMain (() => homeBar.BindingContext = bar.BindingContext);
+			Assert.Equal ((40.0, Color.Default), (homeBar.HeightRequest, homeBar.BackgroundColor));
 
 			Host.Shares.Clear ();
 			foreach (var text in new [] { "TELL A FRIEND", "MESSAGE US", "Ring", "Write", "Directions" }) {

@@ -26,8 +26,8 @@ namespace Core
 
 		public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
 		{
-			// ConvertBack passes the value through unchanged rather than inverting it.
-			return value;
+			// Inverts back the same way, so a two-way binding stores what the user chose.
+			return Convert(value, targetType, parameter, culture);
 		}
 
 

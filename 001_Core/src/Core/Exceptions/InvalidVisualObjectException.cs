@@ -17,6 +17,8 @@ namespace Core.Exceptions
 		/// </summary>
 		public InvalidVisualObjectException (Type inflatedtype, [CallerMemberName] String name = null) : base (String.Format ("Invalid template inflated in {0}. Datatemplates must inflate to Xamarin.Forms.View(and subclasses) or a Xamarin.Forms.ViewCell(or subclasses).\nActual Type received: [{1}]", name, inflatedtype.Name))
 		{
+			InflatedType = inflatedtype;
+			MemberName = name;
 		}
 
 		public Type InflatedType { get; set; }

@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Linq;
 
 namespace Core.Models
 {
@@ -16,13 +17,15 @@ namespace Core.Models
 		/// </summary>
 		public void AddRange(IEnumerable<T> en) 
 		{
-			foreach (var item in en) 
+			var items = en.ToList();
+			var index = this.Count;
+			foreach (var item in items) 
 			{
 				this.Items.Add(item);
 			}
 
-			// en is enumerated twice, so it should yield the same items on both passes.
-			this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, en));
+			// The event lists the added items and where they start, not the enumerable as one item.
+			this.OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, items, index));
 		}
 	}
 }

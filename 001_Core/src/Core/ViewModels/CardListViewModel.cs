@@ -35,7 +35,7 @@ namespace Core.ViewModels
 				IsRefreshing = true;
 				// IsRefreshing is passed so the service can tell a pull-to-refresh from a plain
 				// load.
-				this.ViewFragmentDescriptor = await this.service.GetViewAsync(Path, IsRefreshing).ConfigureAwait(false);
+				this.ViewFragmentDescriptor = await this.service.GetViewAsync(Path, IsRefreshing);
 				ViewLoaded();
 			}
 			catch (ApiException e)

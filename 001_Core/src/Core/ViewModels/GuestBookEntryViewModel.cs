@@ -185,15 +185,15 @@ namespace Core.ViewModels
                     }
 
 					var result = await r.SubmitGuestbook (Path, entry, photo);
-					// Cleared before the alerts and navigation below; if SubmitGuestbook throws,
-					// IsBusy stays true.
+					// Cleared before the alerts and navigation below; the catch clears it when
+					// SubmitGuestbook throws.
 					IsBusy = false;
 
                     if (photo != null)
                         photo.Dispose();
 
-                    // Disposed after every completed submit, whether it succeeded or failed.
-                    if (MediaFile != null)
+                    // Disposed once the entry was taken; a refused entry keeps it to submit again.
+                    if (result.Success && MediaFile != null)
                         MediaFile.Dispose ();
 
 					if (result.Success) {
@@ -210,6 +210,7 @@ namespace Core.ViewModels
 					await DisplayNoNetworkAlert();
 				}
 			} catch (Exception e) {
+				IsBusy = false;
 				Logger.Error (e);
 			}
 		}

@@ -132,7 +132,12 @@ namespace Core.ViewModels
 		void Filter_PropertyChanged (object sender, PropertyChangedEventArgs e)
 		{
 			if (e.PropertyName == "SelectedFilter") {
-				FilterItems ();
+				// With a search in the box, the search runs again: it narrows by the filter too.
+				if (SearchText.HasValue ()) {
+					OnPropertyChanged (new PropertyChangedEventArgs ("SearchText"));
+				} else {
+					FilterItems ();
+				}
 			}
 		}
 

@@ -129,6 +129,9 @@ namespace Core.Views
             layout.ColumnDefinitions.Clear();
             if (Buttons != null && Buttons.Count > 0)
             {
+                // An earlier context without actions may have collapsed the bar.
+                HeightRequest = 40.0;
+                BackgroundColor = Color.Default;
                 for(int x = 0; x < Buttons.Count; x++)
                 {
                     // Default column definitions share the width equally. With 4 actions, each

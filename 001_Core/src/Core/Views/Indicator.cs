@@ -43,8 +43,7 @@ namespace Core.Views
 
 		public void StartAnimation()
 		{
-			// The rotation repeats forever, since repeat always returns true; stopping only hides
-			// the view and the animation keeps running.
+			// The rotation repeats until StopAnimation aborts it, since repeat always returns true.
 			this.IsVisible = true;
 
 			var r1 = new Animation((d) => Rotation = d, 0, 360);
@@ -56,6 +55,7 @@ namespace Core.Views
 		public void StopAnimation()
 		{
 			this.IsVisible = false;
+			this.AbortAnimation("RotateRing1");
 		}
 
 		public static void HandleIsRunning(BindableObject bindable, object oldValue, object newValue)

@@ -125,6 +125,8 @@ namespace Core.Views
 				// sender to be a Pin.
 				map.PinClicked += this.Pin_Clicked;
 
+				// Only the pins of this context's places are kept.
+				this.points.Clear ();
 				foreach (var point in mapViewModel.Model.Points ?? new MapPoint[0]) {
 					var pin = new Pin {
 						Position = new Position (point.Lat, point.Lng),

@@ -15,7 +15,6 @@ namespace Glad.Api.Models
 	/// </summary>
 	public static class ViewExtensions
 	{
-		static ViewFragmentDescriptor testFragment;
 		/// <summary>
 		/// Writes camelCase, indented JSON and leaves out null properties, so fields that were
 		/// never set do not appear in the output.
@@ -104,10 +103,9 @@ namespace Glad.Api.Models
 			};
 			var settings = new JsonSerializerSettings { Converters = converters };
 
-			// Every call overwrites the shared static testFragment, so concurrent calls overwrite
-			// each other's value there.
-			testFragment = await Task.Run(() => JsonConvert.DeserializeObject<ViewFragmentDescriptor>(json, settings));
-			return testFragment;
+			// Each call keeps its own result, so concurrent calls never see each other's view.
+			var fragment = await Task.Run(() => JsonConvert.DeserializeObject<ViewFragmentDescriptor>(json, settings));
+			return fragment;
 		}
 
 		/// <summary>

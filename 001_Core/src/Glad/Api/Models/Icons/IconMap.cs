@@ -617,7 +617,7 @@ namespace Glad.Api.Models.Icons
             new IconModel { Key = "directory.fishing-charter.fishing-charter-outline", Icon = "fish", Search = "" },
             new IconModel { Key = "directory.fishing-charter.marlin", Icon = "Fish", Search = "" },
             new IconModel { Key = "directory.fishing-charter.sailfish", Icon = "Fish", Search = "" },
-            new IconModel { Key = "directory.fitness-center.fitness-center"	, Icon = "bird"	, Search = "" },
+            new IconModel { Key = "directory.fitness-center.fitness-center"	, Icon = "gym"	, Search = "" },
             new IconModel { Key = "directory.florists.flower-adult-child"		, Icon = "flower"	, Search = "" },
             new IconModel { Key = "directory.florists.flowers"		, Icon = "flower"	, Search = "" },
             new IconModel { Key = "directory.guest-services.front-desk-bell", Icon = "concierge", Search = "" },
