@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Glad.Tests
 {
-	public class Issue8Tests
+	public class GuestBookTests
 	{
 		const string EntryPath = "/views/guestbook/entry";
 

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Glad.Tests
 {
-	public class Issue6Tests
+	public class SectionListTests
 	{
 		static void InOrder (string text, params string[] parts)
 		{

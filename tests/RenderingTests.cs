@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Glad.Tests
 {
-	public class Issue3Tests
+	public class RenderingTests
 	{
 		static object Convert (IValueConverter c, object v) => c.Convert (v, typeof(object), null, CultureInfo.InvariantCulture);
 

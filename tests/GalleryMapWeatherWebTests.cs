@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Glad.Tests
 {
-	public class Issue7Tests
+	public class GalleryMapWeatherWebTests
 	{
 		[Fact]
 		public async Task GalleryShowsRowsOfTwoAndOpensTheTappedPhotoModally ()

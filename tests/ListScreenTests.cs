@@ -10,7 +10,7 @@ using static Glad.Tests.AppHost;
 
 namespace Glad.Tests
 {
-	public class Issue5Tests
+	public class ListScreenTests
 	{
 		// The map page's title and its pins' labels.
 		static string MapShown (string screen) => screen.Split ('\n') [0] + ": " + string.Join (", ", screen.Split ('\n').Where (l => l.StartsWith ("[pin ")).Select (l => l.Substring (5, l.IndexOf (" |") - 5)));

@@ -12,9 +12,9 @@ using static Glad.Tests.AppHost;
 namespace Glad.Tests
 {
 	/// <summary>
-	/// Issue 9: actions run from card labels, the bottom button bar, the action bar and the action list.
+	/// Actions run from card labels, the bottom button bar, the action bar and the action list.
 	/// </summary>
-	public class Issue9Tests
+	public class ActionTests
 	{
 		static async Task OpenActions ()
 		{

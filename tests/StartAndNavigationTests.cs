@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Glad.Tests
 {
-	public class Issue4Tests
+	public class StartAndNavigationTests
 	{
 		// The page on top of the stack the user is on, and its view model.
 		static Page Top => new ViewModelNavigation ().CurrentPage;
