@@ -162,8 +162,7 @@ namespace Core
             key = key.Replace(".", "-");
             if (IconDictionary.ContainsKey(key))
             {
-                String s = IconDictionary[key];
-                return s;
+                return IconDictionary[key];
             }
 
             return String.Empty;

@@ -97,12 +97,12 @@ namespace Core.ViewModels
 
 				if (result == Strings.TakePhoto) {
 
-					photo = await Plugin.Media.CrossMedia.Current.TakePhotoAsync (new Plugin.Media.Abstractions.StoreCameraMediaOptions {
+					photo = await CrossMedia.Current.TakePhotoAsync (new StoreCameraMediaOptions {
 						Directory = "guestbook",
 						Name = "entry.jpg"
 					});
 				} else if (result == Strings.ChooseFromLibrary) {
-					photo = await Plugin.Media.CrossMedia.Current.PickPhotoAsync ();
+					photo = await CrossMedia.Current.PickPhotoAsync ();
 				}
 
 
@@ -163,7 +163,7 @@ namespace Core.ViewModels
 
 					// Ratings go as strings; Image carries the original server path even when a
 					// new photo is attached.
-					var entry = new Glad.Api.Models.GuestBookRequest {
+					var entry = new GuestBookRequest {
 						Title = Entry.Title,
 						HomeTown = Entry.HomeTown,
 						Message = Entry.Message,

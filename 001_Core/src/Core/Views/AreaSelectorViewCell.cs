@@ -33,7 +33,7 @@ namespace Core.Views
 
 			var imageTap = new TapGestureRecognizer();
 
-			imageTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ItemSelectedCommand", BindingMode.Default, null, null, null, parentBindingContext));
+			imageTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("ItemSelectedCommand", source: parentBindingContext));
 			imageTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, "Item1");
 
 			image.GestureRecognizers.Add(imageTap);
@@ -71,7 +71,7 @@ namespace Core.Views
 			};
 
 	
-			var titleLabel = ViewExtensions.CreateLabel(null, "Item1.Title", "TitleTextStyle", null);
+			var titleLabel = ViewExtensions.CreateLabel(null, "Item1.Title", "TitleTextStyle");
 			titleLabel.InputTransparent = true;
 			titleLabel.TextColor = Color.White;
 			titleLabel.LineBreakMode = LineBreakMode.TailTruncation;
@@ -102,9 +102,7 @@ namespace Core.Views
 
 		public static int GetHeight ()
 		{
-			var height = 170;
-
-			return height;
+			return 170;
 		}
 	}
 }

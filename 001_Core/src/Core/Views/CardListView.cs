@@ -31,7 +31,7 @@ namespace Core.Views
 
 			var grid = new Grid { Padding = 0 };
 			grid.Children.Add (list);
-			grid.Children.Add (new BottomButtonView (null, null));
+			grid.Children.Add (new BottomButtonView ());
 			Content = grid;
 		}
 

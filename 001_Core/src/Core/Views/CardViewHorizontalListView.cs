@@ -33,13 +33,13 @@ namespace Core.Views
 
 
 
-			var title = ViewExtensions.CreateLabel(null, "Model.SectionTitle", "TitleTextStyle", null);
+			var title = ViewExtensions.CreateLabel(null, "Model.SectionTitle", "TitleTextStyle");
 			title.VerticalOptions = LayoutOptions.Start;
 
 
 			var title1 = new ContentView(){Padding = new Thickness(10, 10, 0, 0),Content = title};
 
-			grid.AddView(title1, 0, 0, 0, 0);
+			grid.AddView(title1, 0, 0);
 
 
 			var sl = new TemplateItemsView()
@@ -52,15 +52,15 @@ namespace Core.Views
 
 			// Items come from the view model's Items, at most three; taps go to ItemCommand with
 			// the tapped item.
-			sl.SetBinding(TemplateItemsView.ItemsSourceProperty, "Items", BindingMode.Default);
+			sl.SetBinding(TemplateItemsView.ItemsSourceProperty, "Items");
 
 			sl.ItemTemplate = new DataTemplate(typeof (SimpleListItem3StackView));
 
-			sl.SetBinding(TemplateItemsView.ItemClickCommandProperty, "ItemCommand", BindingMode.Default);
+			sl.SetBinding(TemplateItemsView.ItemClickCommandProperty, "ItemCommand");
 
 			sl.WidthRequest = width;
 
-			grid.AddView(sl, 1, 0, 0, 0);
+			grid.AddView(sl, 1, 0);
 
 
 			// The indicator shares the items cell and is input transparent so it never blocks taps
@@ -78,10 +78,10 @@ namespace Core.Views
 			};
 			actStackLayout.Children.Add(activity);
 
-			actStackLayout.SetBinding(Label.IsVisibleProperty, "IsBusy", BindingMode.Default);
+			actStackLayout.SetBinding(Label.IsVisibleProperty, "IsBusy");
 
 
-			grid.AddView(actStackLayout, 1, 0, 0, 0);
+			grid.AddView(actStackLayout, 1, 0);
 
 
 
@@ -101,20 +101,20 @@ namespace Core.Views
 	
 
 
-			var action1 = ViewExtensions.CreateActionLabel("Model.Action1", null, null, null);
+			var action1 = ViewExtensions.CreateActionLabel("Model.Action1");
 
 			bottomRow.Children.Add(action1);
 
 			var seperatorView = new SeparatorView ();
 			// Whether the separator shows is derived from the whole model by
 			// HideShowSeperatorConverter.
-			seperatorView.SetBinding (Label.IsVisibleProperty, "Model", BindingMode.Default, new Core.Converters.HideShowSeperatorConverter (typeof(Glad.Api.Models.CardViewHorizontalListFragmentDescriptor)));
+			seperatorView.SetBinding (Label.IsVisibleProperty, "Model", converter: new Core.Converters.HideShowSeperatorConverter (typeof(Glad.Api.Models.CardViewHorizontalListFragmentDescriptor)));
 
 			// The separator is added before the action row so the action labels are drawn over it
 			// in the same cell.
-			grid.AddView(seperatorView, 2, 0, 0, 0);
+			grid.AddView(seperatorView, 2, 0);
 
-			grid.AddView(bottomRow, 2, 0, 0, 0);
+			grid.AddView(bottomRow, 2, 0);
 
 
 	

@@ -51,12 +51,12 @@ namespace Core.Views
 
             var title = ViewExtensions.CreateLabel(textBinding: "Model.Title", styleKey: "TitleTextStyle");
             title.VerticalOptions = LayoutOptions.Center;
-            g.AddView(title, 0, 1, 0, 0);
+            g.AddView(title, 0, 1);
 
             var content = ViewExtensions.CreateLabel(textBinding: "Model.Content");
             content.FontSize = 12;
             content.VerticalOptions = LayoutOptions.CenterAndExpand;
-			g.AddView(content, 1, 1, 0, 0);
+			g.AddView(content, 1, 1);
 
             var actionContainer = new StackLayout
             {
@@ -72,7 +72,7 @@ namespace Core.Views
 
             actionContainer.Children.Add(action1);
             actionContainer.Children.Add(action2);
-            g.AddView(actionContainer, 2, 1, 0, 0);
+            g.AddView(actionContainer, 2, 1);
 
             Padding = new Thickness(10, 3, 10, 3);
             Content = new CardContentView

@@ -32,7 +32,7 @@ namespace Core.Views
 			image.SetBinding(RemoteImage.UrlProperty, "Model.Image");
 			// The image and the icon share one cell; the converter picks which one is visible from
 			// the descriptor.
-			image.SetBinding(RemoteImage.IsVisibleProperty,"Model",BindingMode.Default,new Core.Converters.ShowImageOrIconConverter(typeof(Glad.Api.Models.CardViewImageRightFragmentDescriptor),typeof(Image)));
+			image.SetBinding(RemoteImage.IsVisibleProperty,"Model", converter: new Core.Converters.ShowImageOrIconConverter(typeof(Glad.Api.Models.CardViewImageRightFragmentDescriptor),typeof(Image)));
 
 			var image1 = new ContentView(){Padding = new Thickness(10, 10),Content =image};
 
@@ -43,28 +43,28 @@ namespace Core.Views
 			icon.VerticalOptions = LayoutOptions.Start;
 			icon.HorizontalOptions = LayoutOptions.End;
 
-			icon.SetBinding(Label.IsVisibleProperty,"Model",BindingMode.Default,new Core.Converters.ShowImageOrIconConverter(typeof(Glad.Api.Models.CardViewImageRightFragmentDescriptor),typeof(Label)));
+			icon.SetBinding(Label.IsVisibleProperty,"Model", converter: new Core.Converters.ShowImageOrIconConverter(typeof(Glad.Api.Models.CardViewImageRightFragmentDescriptor),typeof(Label)));
 
 			var icon1 = new ContentView(){Padding = new Thickness(10, 10),Content =icon};
 		
 
 			mainGrid.AddView(icon1, 0, 1, 0, 2);
 
-			var title = ViewExtensions.CreateLabel(null, "Model.Title", "TitleTextStyle", null);
+			var title = ViewExtensions.CreateLabel(null, "Model.Title", "TitleTextStyle");
 			title.VerticalOptions = LayoutOptions.Center;
 
 			var title1 = new ContentView(){Padding = new Thickness(10, 10, 10, 5),Content = title};
 
-			mainGrid.AddView(title1, 0, 0, 0, 0);
+			mainGrid.AddView(title1, 0, 0);
 
 			var content = ViewExtensions.CreateHtmlLabel(null, "Model.Content", "HtmlTextStyle");
 			content.FontSize = 15;
 			// Content height comes from the model through HeightValueConverter rather than from
 			// measuring the HTML.
-			content.SetBinding (HtmlLabel.HeightRequestProperty, new Binding ("Model.ContentHeight", BindingMode.Default, new Core.Converters.HeightValueConverter (), null, null, null));
+			content.SetBinding (HtmlLabel.HeightRequestProperty, new Binding ("Model.ContentHeight", converter: new Core.Converters.HeightValueConverter ()));
 			var content1 = new ContentView(){Padding = new Thickness(10, 0, 10, 10),Content = content};
 
-			mainGrid.AddView(content1, 1, 0, 0, 0);
+			mainGrid.AddView(content1, 1, 0);
 
 			var bottomRow = new Grid () 
 			{
@@ -76,7 +76,7 @@ namespace Core.Views
 			};
 
 			// The whole bottom row, separator included, is hidden when the model has no actions.
-			bottomRow.SetBinding (Grid.IsVisibleProperty, "Model.HasActions", BindingMode.Default);
+			bottomRow.SetBinding (Grid.IsVisibleProperty, "Model.HasActions");
 
 
 			bottomRow.Children.Add(new SeparatorView ());
@@ -96,8 +96,8 @@ namespace Core.Views
 
 
 
-			var action1 = ViewExtensions.CreateActionLabel("Model.Action1", null, null, null);
-			var action2 = ViewExtensions.CreateActionLabel("Model.Action2", null, null, null);
+			var action1 = ViewExtensions.CreateActionLabel("Model.Action1");
+			var action2 = ViewExtensions.CreateActionLabel("Model.Action2");
 
 			actionStack.Children.Add(action1);
 			actionStack.Children.Add(action2);
@@ -109,7 +109,7 @@ namespace Core.Views
 
 			// The primary action button spans every cell and is added last so it sits above the
 			// rest; with no text and full opacity it acts as a tap area over the whole card.
-			var primaryActionButton = ViewExtensions.CreateActionButton("Model.PrimaryAction", null, null, null, null);
+			var primaryActionButton = ViewExtensions.CreateActionButton("Model.PrimaryAction");
 
 			primaryActionButton.Text = string.Empty;
 			primaryActionButton.Opacity = 1;

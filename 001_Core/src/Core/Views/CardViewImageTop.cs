@@ -83,7 +83,7 @@ namespace Core.Views
             // Image spans both rows so the text band overlays it instead of sitting below it; the
             // band is added second to draw on top.
             g.AddView(image, 0, 0, 0, 2);
-            g.AddView(textContainer, 1, 0, 0, 0);
+            g.AddView(textContainer, 1, 0);
 
             Padding = new Thickness(10, 3, 10, 3);
             Content = new CardContentView

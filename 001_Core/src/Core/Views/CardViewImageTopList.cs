@@ -33,7 +33,7 @@ namespace Core.Views
 
             var title = ViewExtensions.CreateLabel(textBinding: "Model.Title", styleKey: "TitleTextStyle");
             title.VerticalOptions = LayoutOptions.CenterAndExpand;
-            header.AddView(title, 0, 0, 0, 0);
+            header.AddView(title, 0, 0);
             layout.Children.Add(header);
 
             var repeater = new RepeaterView<ListItem>
@@ -105,8 +105,8 @@ namespace Core.Views
             title.VerticalOptions = LayoutOptions.Center;
             title.HorizontalOptions = LayoutOptions.FillAndExpand;
 
-            g.AddView(title, 0, 0, 0, 0);
-            g.AddView(ViewExtensions.CreateDisclosure(), 0, 1, 0, 0);
+            g.AddView(title, 0, 0);
+            g.AddView(ViewExtensions.CreateDisclosure(), 0, 1);
             return g;
         }
     }

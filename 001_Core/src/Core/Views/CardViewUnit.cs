@@ -2,7 +2,7 @@ using Xamarin.Forms;
 
 namespace Core.Views
 {
-	public class CardViewUnit : Core.Views.BaseView
+	public class CardViewUnit : BaseView
 	{
 		public CardViewUnit()
 		{
@@ -46,10 +46,10 @@ namespace Core.Views
 				Padding = new Thickness(0, 10, 10, 0)
 			};
 
-			stackLayout.Children.Add(ViewExtensions.CreateLabel(null, "Title", "TitleTextStyle", null));
+			stackLayout.Children.Add(ViewExtensions.CreateLabel(null, "Title", "TitleTextStyle"));
 
 			// Places the text in row 0, column 1 beside the image.
-			grid.AddView(stackLayout, 0, 1, 0, 0);
+			grid.AddView(stackLayout, 0, 1);
 
 			Padding = new Thickness(10, 5, 10, 5);
 

@@ -68,15 +68,14 @@ namespace Core.Views
 			list.SetBinding (ListView.FooterProperty, new Binding ("."));
 			list.FooterTemplate = new DataTemplate (() => {
 
-				var label = new NoResultsView (40);
-				return label; 
+				return new NoResultsView (40);
 			});
 
 			stack.Children.Add (list);
 
 			grid.Children.Add (stack);
 			// Added to the grid after the stack, so the button is drawn over the list.
-			grid.Children.Add (new BottomButtonView(null, null));
+			grid.Children.Add (new BottomButtonView());
 
 			Content = grid;
 		}

@@ -34,7 +34,7 @@ namespace Core.Views
 			iconLabel.HorizontalTextAlignment = TextAlignment.Center;
 			iconLabel.FontSize = 22;
 
-			RoundedContentView iconContentView = new Core.Controls.RoundedContentView {
+			RoundedContentView iconContentView = new RoundedContentView {
 				BackgroundColor = Theme.Current.IconColor,
 				VerticalOptions = LayoutOptions.Center,
 				HorizontalOptions = LayoutOptions.Center,
@@ -48,11 +48,11 @@ namespace Core.Views
 
 			iconContentView.SetBinding (RemoteImage.IsVisibleProperty, "Image", converter: new InverseHasValueConverter ());
 
-			Label titleLabel = ViewExtensions.CreateLabel (null, "Title", "listTitleStyle", null);
+			Label titleLabel = ViewExtensions.CreateLabel (null, "Title", "listTitleStyle");
 			titleLabel.HeightRequest = titleLabel.MinimumHeightRequest = 24;
 			titleLabel.LineBreakMode = LineBreakMode.TailTruncation;
 
-			Label subtitleLabel = ViewExtensions.CreateLabel (null, "Subtitle", "SmallTextStyle", null);
+			Label subtitleLabel = ViewExtensions.CreateLabel (null, "Subtitle", "SmallTextStyle");
 			subtitleLabel.HeightRequest = 20;
 			subtitleLabel.LineBreakMode = LineBreakMode.TailTruncation;
 			subtitleLabel.VerticalOptions = LayoutOptions.Start;
@@ -69,8 +69,8 @@ namespace Core.Views
 
 			// Y 0.5 is proportional, so the 44 high image is centred vertically in the 72 high
 			// row.
-			absoluteLayout.Children.Add (remoteImage, new Rectangle (011, 0.5, remoteImage.WidthRequest, remoteImage.HeightRequest), AbsoluteLayoutFlags.YProportional);
-			absoluteLayout.Children.Add (iconContentView, new Rectangle (011, 0.5, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize), AbsoluteLayoutFlags.YProportional);
+			absoluteLayout.Children.Add (remoteImage, new Rectangle (11, 0.5, remoteImage.WidthRequest, remoteImage.HeightRequest), AbsoluteLayoutFlags.YProportional);
+			absoluteLayout.Children.Add (iconContentView, new Rectangle (11, 0.5, AbsoluteLayout.AutoSize, AbsoluteLayout.AutoSize), AbsoluteLayoutFlags.YProportional);
 			absoluteLayout.Children.Add (titleLabel, new Rectangle (72, 10, lblWidth, titleLabel.HeightRequest), AbsoluteLayoutFlags.None);
 			// Subtitle starts at y 42: the 24 high title plus 18, which leaves 8 below the title's
 			// bottom at 34.

@@ -36,13 +36,13 @@ namespace Core.Views
 			// The icon is hidden when the item has no Icon value, leaving its column blank.
 			icon.SetBinding (VisualElement.IsVisibleProperty, new Binding ("Icon", converter: new HasValueConverter ()));
 
-			var title = ViewExtensions.CreateLabel (null, "Title", null, null);
+			var title = ViewExtensions.CreateLabel (null, "Title");
 			title.VerticalOptions = LayoutOptions.Center;
 			title.HorizontalOptions = LayoutOptions.FillAndExpand;
 
-			ViewExtensions.AddView (grid, icon, 0, 0, 0, 0);
-			ViewExtensions.AddView (grid, title, 0, 1, 0, 0);
-			ViewExtensions.AddView (grid, ViewExtensions.CreateDisclosure (), 0, 2, 0, 0);
+			grid.AddView (icon, 0, 0);
+			grid.AddView (title, 0, 1);
+			grid.AddView (ViewExtensions.CreateDisclosure (), 0, 2);
 			Content = grid;
 		}
 

@@ -50,13 +50,13 @@ namespace Core.Views
             // scrolling stack.
             innerStack = new StackLayout();
 
-            var locationLabel = ViewExtensions.CreateLabel(null, "Model.Location", null, null);
+            var locationLabel = ViewExtensions.CreateLabel(null, "Model.Location");
             locationLabel.FontSize = 35.0;
             locationLabel.SetHorizontalOptions(LayoutOptions.Center);
             locationLabel.TextColor = Color.White;
             innerStack.Children.Add(locationLabel);
 
-            var conditionsLabel = ViewExtensions.CreateLabel(null, "Model.CurrentForecastText", null, null);
+            var conditionsLabel = ViewExtensions.CreateLabel(null, "Model.CurrentForecastText");
             conditionsLabel.FontSize = 25.0;
             conditionsLabel.SetHorizontalOptions(LayoutOptions.Center);
             conditionsLabel.TextColor = Color.White;
@@ -81,7 +81,7 @@ namespace Core.Views
 
             // The degree sign is a separate label of the same size. Zero spacing keeps it directly
             // against the number.
-            var temperatureLabel = ViewExtensions.CreateLabel(null, "Model.CurrentTempuratureFahrenheit", "TitleTextBoldStyle", null);
+            var temperatureLabel = ViewExtensions.CreateLabel(null, "Model.CurrentTempuratureFahrenheit", "TitleTextBoldStyle");
             temperatureLabel.FontSize = 50.0;
             temperatureLabel.SetHorizontalOptions(LayoutOptions.Center);
             temperatureLabel.TextColor = Color.White;
@@ -148,7 +148,7 @@ namespace Core.Views
                 Color = Color.FromRgba(255, 255, 255, 125)
             });
 
-            var summaryLabel = ViewExtensions.CreateLabel(null, "Model.SummaryDetail", "TitleTextBoldStyle", null);
+            var summaryLabel = ViewExtensions.CreateLabel(null, "Model.SummaryDetail", "TitleTextBoldStyle");
             summaryLabel.HorizontalOptions = LayoutOptions.Center;
             summaryLabel.TextColor = Color.White;
             stack.Children.Add(summaryLabel);
@@ -177,37 +177,37 @@ namespace Core.Views
             g.RowDefinitions.Add(new RowDefinition(){});
             var label = new Label(){Text="Feels Like:", HorizontalTextAlignment = TextAlignment.End, TextColor = Color.White};
             g.AddView(label, 0, 0);
-            label = ViewExtensions.CreateLabel(null, "Model.ApparentTemperature", null, new NumberConverter(false, true, (int?)0));
+            label = ViewExtensions.CreateLabel(null, "Model.ApparentTemperature", null, new NumberConverter(false, true, 0));
             label.TextColor = Color.White;
             g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal,Spacing = 0 ,Padding=0, Children= {spacerLabel(), label, new Label(){Text="˚", TextColor = Color.White}}},0,1);
             label = new Label(){Text="Chance of Rain:", HorizontalTextAlignment = TextAlignment.End, TextColor = Color.White};
             g.AddView(label, 1, 0);
-            label = ViewExtensions.CreateLabel(null, "Model.PrecipProbability", null, new NumberConverter(true, true, (int?)0));
+            label = ViewExtensions.CreateLabel(null, "Model.PrecipProbability", null, new NumberConverter(true, true, 0));
             label.TextColor = Color.White;
             g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0, Padding=0, Children= {spacerLabel(), label, new Label(){Text="%", TextColor = Color.White}}},1,1);
             label = new Label(){Text="Humidity:", HorizontalTextAlignment = TextAlignment.End, TextColor = Color.White};
             g.AddView(label, 2, 0);
-            label = ViewExtensions.CreateLabel(null, "Model.Humidity", null, new NumberConverter(true, true, (int?)0));
+            label = ViewExtensions.CreateLabel(null, "Model.Humidity", null, new NumberConverter(true, true, 0));
             label.TextColor = Color.White;
             g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0, Padding=0,Children= {spacerLabel(), label, new Label(){Text="%", TextColor = Color.White}}},2,1);
             label = new Label(){Text="Wind:", HorizontalTextAlignment = TextAlignment.End, TextColor = Color.White};
             g.AddView(label, 3, 0);
-            label = ViewExtensions.CreateLabel(null, "Model.WindSpeed", null, new NumberConverter(false, true, (int?)0));
+            label = ViewExtensions.CreateLabel(null, "Model.WindSpeed", null, new NumberConverter(false, true, 0));
             label.TextColor = Color.White;
             g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal,Spacing = 0, Padding=0,Children= {spacerLabel(), label}},3,1);
             label = new Label(){Text="Dew Point:", HorizontalTextAlignment = TextAlignment.End, TextColor = Color.White};
             g.AddView(label, 4, 0);
-            label = ViewExtensions.CreateLabel(null, "Model.DewPoint", null, new NumberConverter(false, true, (int?)0));
+            label = ViewExtensions.CreateLabel(null, "Model.DewPoint", null, new NumberConverter(false, true, 0));
             label.TextColor = Color.White;
             g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0, Padding=0, Children= {spacerLabel(), label, new Label(){Text="˚", TextColor = Color.White}}},4,1);
             label = new Label(){Text="Visibility:", HorizontalTextAlignment = TextAlignment.End, TextColor = Color.White};
             g.AddView(label, 5, 0);
-            label = ViewExtensions.CreateLabel(null, "Model.Visibility", null, new NumberConverter(false, true, (int?)1));
+            label = ViewExtensions.CreateLabel(null, "Model.Visibility", null, new NumberConverter(false, true, 1));
             label.TextColor = Color.White;
             g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0,Padding=0, Children= {spacerLabel(), label, new Label(){Text="mi", TextColor = Color.White}}},5,1);
             label = new Label(){Text="Cloud Cover:", HorizontalTextAlignment = TextAlignment.End, TextColor = Color.White};
             g.AddView(label, 6, 0);
-            label = ViewExtensions.CreateLabel(null, "Model.CloudCover", null, new NumberConverter(true, true, (int?)0));
+            label = ViewExtensions.CreateLabel(null, "Model.CloudCover", null, new NumberConverter(true, true, 0));
             label.TextColor = Color.White;
             g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0, Padding=0, Children= {spacerLabel(), label, new Label(){Text="%", TextColor = Color.White}}},6,1);
             stack.Children.Add(g);

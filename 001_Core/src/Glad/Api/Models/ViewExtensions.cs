@@ -27,8 +27,7 @@ namespace Glad.Api.Models
 				ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
 				NullValueHandling = NullValueHandling.Ignore
 			};
-			var formatting = Formatting.Indented;
-			return JsonConvert.SerializeObject(view, formatting, settings);
+			return JsonConvert.SerializeObject(view, Formatting.Indented, settings);
 		}
 
 		/// <summary>
@@ -62,11 +61,7 @@ namespace Glad.Api.Models
 				};
 				// Parsing runs on the thread pool, but .Result blocks the calling thread until it
 				// completes.
-				var parseTask = Task.Run(() =>
-				{
-					return JsonConvert.DeserializeObject<ViewFragmentDescriptor>(json, settings);
-				});
-				return parseTask.Result;
+				return Task.Run(() => JsonConvert.DeserializeObject<ViewFragmentDescriptor>(json, settings)).Result;
 			}
 
 			return null;
@@ -83,15 +78,13 @@ namespace Glad.Api.Models
 
 			Func<string, ViewFragmentDescriptor> createView = renderer =>
 			{
-				Func<ViewFragmentDescriptor> viewFactory;
-				if (ViewFactories.TryGetValue(renderer, out viewFactory))
+				if (ViewFactories.TryGetValue(renderer, out var viewFactory))
 					return viewFactory();
 				throw new NotSupportedException();
 			};
 			Func<string, BaseAction> createAction = type =>
 			{
-				Func<BaseAction> actionFactory;
-				if (ActionExtensions.ActionFactories.TryGetValue(type, out actionFactory))
+				if (ActionExtensions.ActionFactories.TryGetValue(type, out var actionFactory))
 					return actionFactory();
 				throw new NotSupportedException();
 			};
@@ -103,9 +96,7 @@ namespace Glad.Api.Models
 			};
 			var settings = new JsonSerializerSettings { Converters = converters };
 
-			// Each call keeps its own result, so concurrent calls never see each other's view.
-			var fragment = await Task.Run(() => JsonConvert.DeserializeObject<ViewFragmentDescriptor>(json, settings));
-			return fragment;
+			return await Task.Run(() => JsonConvert.DeserializeObject<ViewFragmentDescriptor>(json, settings));
 		}
 
 		/// <summary>
