@@ -68,7 +68,7 @@ namespace Core.ViewModels
 
 				// The category filter narrows the search results, and its title replaces the
 				// search header on the map.
-				if (Filter.SelectedFilter != null && Filter.SelectedFilter.Id != "all") {
+				if (Filter.SelectedFilter != null && Filter.SelectedFilter.Id != FilterViewModel.AllId) {
 					filteredList = filteredList.Where (i => i.Groups.Any (g => g.Equals (Filter.SelectedFilter.Id))).ToList ();
 
 					int[] filteredItemIds = filteredList.Select (i => i.ItemId).ToArray ();
@@ -145,7 +145,7 @@ namespace Core.ViewModels
 		{
 			List<ListItem> items;
 			// A null filter or id "all" means no category restriction.
-			if (Filter.SelectedFilter == null || Filter.SelectedFilter.Id == "all") {
+			if (Filter.SelectedFilter == null || Filter.SelectedFilter.Id == FilterViewModel.AllId) {
 				items = Model.Items.ToList ();
 
 				if (FilteredMapAction != null) {

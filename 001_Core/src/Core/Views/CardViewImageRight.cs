@@ -38,7 +38,7 @@ namespace Core.Views
 
 			mainGrid.AddView(image1, 0, 1, 0, 2);
 
-			var icon = ViewExtensions.CreateIconLabel(Theme.Current.IconColor, "icons", null,"Model.Icon", null,30);
+			var icon = ViewExtensions.CreateIconLabel(Theme.Current.IconColor, IconLabel.Icons, null,"Model.Icon", null,30);
 
 			icon.VerticalOptions = LayoutOptions.Start;
 			icon.HorizontalOptions = LayoutOptions.End;

@@ -28,7 +28,7 @@ namespace Core.Views
 			// circle otherwise, through the inverse converter.
 			remoteImage.SetBinding (RemoteImage.IsVisibleProperty, "Image", converter:new HasValueConverter ());
 
-			Label iconLabel = ViewExtensions.CreateIconLabel (Color.White, "icons", null, "Icon", null, 20);
+			Label iconLabel = ViewExtensions.CreateIconLabel (Color.White, IconLabel.Icons, null, "Icon", null, 20);
 			iconLabel.VerticalOptions = LayoutOptions.Center;
 			iconLabel.HorizontalOptions = LayoutOptions.Center;
 			iconLabel.HorizontalTextAlignment = TextAlignment.Center;

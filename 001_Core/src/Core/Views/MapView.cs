@@ -83,7 +83,7 @@ namespace Core.Views
 				HorizontalOptions = LayoutOptions.Center,
 			};
 
-			var externalIcon = ViewExtensions.CreateIconLabel (Color.White, "FontAwesome", FontAwesome.Car, fontSize: 20);
+			var externalIcon = ViewExtensions.CreateIconLabel (Color.White, IconLabel.FontAwesome, FontAwesome.Car, fontSize: 20);
 			externalIcon.VerticalOptions = LayoutOptions.Center;
 			externalIcon.HorizontalOptions = LayoutOptions.Center;
 			externalIcon.FontSize = 26;

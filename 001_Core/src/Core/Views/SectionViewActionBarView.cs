@@ -63,7 +63,7 @@ namespace Core.Views
 						outer.GestureRecognizers.Add(tapGestureRecognizer);
 
 						// A null Icon here throws before the tile is added.
-						var icon = ViewExtensions.CreateIconLabel(Theme.Current.IconColor, "icons", action.Icon.ToIcon(), 
+						var icon = ViewExtensions.CreateIconLabel(Theme.Current.IconColor, IconLabel.Icons, action.Icon.ToIcon(), 
 							fontSize: 40);
 						icon.HorizontalOptions = LayoutOptions.Center;
 						icon.VerticalOptions = LayoutOptions.Center;

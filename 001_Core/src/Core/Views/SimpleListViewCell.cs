@@ -31,7 +31,7 @@ namespace Core.Views
 			grid.ColumnDefinitions.Add (new ColumnDefinition ());
 			grid.ColumnDefinitions.Add (new ColumnDefinition () { Width = 20 });
 
-			var icon = ViewExtensions.CreateIconLabel (Color.Gray, "icons", null, "Icon", null, 20);
+			var icon = ViewExtensions.CreateIconLabel (Color.Gray, IconLabel.Icons, null, "Icon", null, 20);
 			icon.VerticalOptions = LayoutOptions.Center;
 			// The icon is hidden when the item has no Icon value, leaving its column blank.
 			icon.SetBinding (VisualElement.IsVisibleProperty, new Binding ("Icon", converter: new HasValueConverter ()));

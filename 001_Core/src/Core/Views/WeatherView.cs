@@ -73,7 +73,7 @@ namespace Core.Views
             var stack = new StackLayout();
             stack.Children.Add(innerStack);
 
-            var iconLabel = ViewExtensions.CreateIconLabel(Color.Black, "icons", null, "Model.CurrentStatusIcon", null, 130.0);
+            var iconLabel = ViewExtensions.CreateIconLabel(Color.Black, IconLabel.Icons, null, "Model.CurrentStatusIcon", null, 130.0);
             iconLabel.HorizontalOptions = LayoutOptions.Center;
             iconLabel.VerticalOptions = LayoutOptions.Center;
             iconLabel.TextColor = Color.White;
