@@ -119,8 +119,8 @@ namespace Core.Views
 
         static void OnButtonsChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var button = (BottomButtonView)bindable;
-            button.BuildButtons();
+            var view = (BottomButtonView)bindable;
+            view.BuildButtons();
         }
 
         private void BuildButtons()

@@ -37,12 +37,12 @@ namespace Core.Views
 			title.VerticalOptions = LayoutOptions.Start;
 
 
-			var title1 = new ContentView(){Padding = new Thickness(10, 10, 0, 0),Content = title};
+			var titleContainer = new ContentView(){Padding = new Thickness(10, 10, 0, 0),Content = title};
 
-			grid.AddView(title1, 0, 0);
+			grid.AddView(titleContainer, 0, 0);
 
 
-			var sl = new TemplateItemsView()
+			var itemsView = new TemplateItemsView()
 			{
 				Orientation = StackOrientation.Horizontal,
 				HorizontalOptions = LayoutOptions.CenterAndExpand,
@@ -52,15 +52,15 @@ namespace Core.Views
 
 			// Items come from the view model's Items, at most three; taps go to ItemCommand with
 			// the tapped item.
-			sl.SetBinding(TemplateItemsView.ItemsSourceProperty, "Items");
+			itemsView.SetBinding(TemplateItemsView.ItemsSourceProperty, "Items");
 
-			sl.ItemTemplate = new DataTemplate(typeof (SimpleListItem3StackView));
+			itemsView.ItemTemplate = new DataTemplate(typeof (SimpleListItem3StackView));
 
-			sl.SetBinding(TemplateItemsView.ItemClickCommandProperty, "ItemCommand");
+			itemsView.SetBinding(TemplateItemsView.ItemClickCommandProperty, "ItemCommand");
 
-			sl.WidthRequest = width;
+			itemsView.WidthRequest = width;
 
-			grid.AddView(sl, 1, 0);
+			grid.AddView(itemsView, 1, 0);
 
 
 			// The indicator shares the items cell and is input transparent so it never blocks taps

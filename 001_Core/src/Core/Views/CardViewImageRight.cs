@@ -34,9 +34,9 @@ namespace Core.Views
 			// the descriptor.
 			image.SetBinding(RemoteImage.IsVisibleProperty,"Model", converter: new Core.Converters.ShowImageOrIconConverter(typeof(Glad.Api.Models.CardViewImageRightFragmentDescriptor),typeof(Image)));
 
-			var image1 = new ContentView(){Padding = new Thickness(10, 10),Content =image};
+			var imageContainer = new ContentView(){Padding = new Thickness(10, 10),Content =image};
 
-			mainGrid.AddView(image1, 0, 1, 0, 2);
+			mainGrid.AddView(imageContainer, 0, 1, 0, 2);
 
 			var icon = ViewExtensions.CreateIconLabel(Theme.Current.IconColor, IconLabel.Icons, null,"Model.Icon", null,30);
 
@@ -45,26 +45,26 @@ namespace Core.Views
 
 			icon.SetBinding(Label.IsVisibleProperty,"Model", converter: new Core.Converters.ShowImageOrIconConverter(typeof(Glad.Api.Models.CardViewImageRightFragmentDescriptor),typeof(Label)));
 
-			var icon1 = new ContentView(){Padding = new Thickness(10, 10),Content =icon};
+			var iconContainer = new ContentView(){Padding = new Thickness(10, 10),Content =icon};
 		
 
-			mainGrid.AddView(icon1, 0, 1, 0, 2);
+			mainGrid.AddView(iconContainer, 0, 1, 0, 2);
 
 			var title = ViewExtensions.CreateLabel(null, "Model.Title", "TitleTextStyle");
 			title.VerticalOptions = LayoutOptions.Center;
 
-			var title1 = new ContentView(){Padding = new Thickness(10, 10, 10, 5),Content = title};
+			var titleContainer = new ContentView(){Padding = new Thickness(10, 10, 10, 5),Content = title};
 
-			mainGrid.AddView(title1, 0, 0);
+			mainGrid.AddView(titleContainer, 0, 0);
 
 			var content = ViewExtensions.CreateHtmlLabel(null, "Model.Content", "HtmlTextStyle");
 			content.FontSize = 15;
 			// Content height comes from the model through HeightValueConverter rather than from
 			// measuring the HTML.
 			content.SetBinding (HtmlLabel.HeightRequestProperty, new Binding ("Model.ContentHeight", converter: new Core.Converters.HeightValueConverter ()));
-			var content1 = new ContentView(){Padding = new Thickness(10, 0, 10, 10),Content = content};
+			var contentContainer = new ContentView(){Padding = new Thickness(10, 0, 10, 10),Content = content};
 
-			mainGrid.AddView(content1, 1, 0);
+			mainGrid.AddView(contentContainer, 1, 0);
 
 			var bottomRow = new Grid () 
 			{

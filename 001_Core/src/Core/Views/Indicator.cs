@@ -46,9 +46,9 @@ namespace Core.Views
 			// The rotation repeats until StopAnimation aborts it, since repeat always returns true.
 			this.IsVisible = true;
 
-			var r1 = new Animation((d) => Rotation = d, 0, 360);
+			var rotation = new Animation((d) => Rotation = d, 0, 360);
 			// One full turn of 0 to 360 degrees per 1000 ms, stepping every 16 ms.
-			r1.Commit(this, "RotateRing1", length: 1000, rate: 16, easing: Easing.Linear, repeat: () => true);
+			rotation.Commit(this, "RotateRing1", length: 1000, rate: 16, easing: Easing.Linear, repeat: () => true);
 		}
 
 

@@ -150,22 +150,22 @@ namespace Core.Views
 					await this.SelectPin (this.points.ElementAt (0).Key);
 				}
 
-				var p = new RelativeLayout {
+				var layout = new RelativeLayout {
 					Padding = 0,
 				};
 
 				// The map fills the whole layout; the info panel below is placed over it so the
 				// map never resizes when the panel moves.
-				p.Children.Add (map, Constraint.RelativeToParent ((_) => 0), Constraint.RelativeToParent ((_) => 0), Constraint.RelativeToParent ((_) => _.Width), Constraint.RelativeToParent ((_) => _.Height));
+				layout.Children.Add (map, Constraint.RelativeToParent ((_) => 0), Constraint.RelativeToParent ((_) => 0), Constraint.RelativeToParent ((parent) => parent.Width), Constraint.RelativeToParent ((parent) => parent.Height));
 				// The panel's top sits 90 units above the parent's bottom, so at a parent height
 				// of 800 it starts at 710.
-				p.Children.Add (this.infoView, Constraint.RelativeToParent ((_) => 0), Constraint.RelativeToParent ((_) => _.Height - 90), Constraint.RelativeToParent ((_) => _.Width), Constraint.RelativeToParent ((_) => _.Height));
+				layout.Children.Add (this.infoView, Constraint.RelativeToParent ((_) => 0), Constraint.RelativeToParent ((parent) => parent.Height - 90), Constraint.RelativeToParent ((parent) => parent.Width), Constraint.RelativeToParent ((parent) => parent.Height));
 				// With no pin chosen, the panel is pushed the same 90 units down, out of view,
 				// until a selection shows it.
 				if (this.selectedPin == null) {
 					this.infoView.TranslationY = 90;
 				}
-				this.Content = p;
+				this.Content = layout;
 			}
 		}
 

@@ -65,11 +65,11 @@ namespace Core.Views
 		protected override void OnBindingContextChanged ()
 		{
 			base.OnBindingContextChanged ();
-			var model = (BindingContext as SectionListViewModel);
-			if (model != null && model.Model != null && model.Model.Sections != null) {
-				for (int i = 0; i < model.Model.Sections.Count; i++) {
-					var s = model.Model.Sections [i];
-					var view = Core.Mvvm.ViewDescriptorFactory.CreateView (s, String.Empty, null);
+			var viewModel = (BindingContext as SectionListViewModel);
+			if (viewModel != null && viewModel.Model != null && viewModel.Model.Sections != null) {
+				for (int i = 0; i < viewModel.Model.Sections.Count; i++) {
+					var section = viewModel.Model.Sections [i];
+					var view = Core.Mvvm.ViewDescriptorFactory.CreateView (section, String.Empty, null);
 
 					// Only the first section can become the header; later image sections scroll
 					// normally.
@@ -83,7 +83,7 @@ namespace Core.Views
 					else {
 						content.Children.Add (view);
 						// Separators go between sections, never after the last.
-						if (i + 1 != model.Model.Sections.Count) {
+						if (i + 1 != viewModel.Model.Sections.Count) {
 							content.Children.Add (new SeparatorView ());
 						}
 					}

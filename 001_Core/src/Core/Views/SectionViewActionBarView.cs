@@ -91,8 +91,8 @@ namespace Core.Views
 		async void ActionTapped(object sender, EventArgs e)
 		{
 			var stack = sender as StackLayout;
-			var config = stack.BindingContext as ActionDetail;
-			var action = config.DeviceAction;
+			var actionDetail = stack.BindingContext as ActionDetail;
+			var action = actionDetail.DeviceAction;
 			var viewModel = this.BindingContext as ViewModel;
 			await ActionHandler.HandleAction(action, viewModel);
 		}

@@ -35,11 +35,11 @@ namespace Core.Views
 		{
 			if (e.ScrollY < 0)
 			{
-				double heightReq = -e.ScrollY;
+				double pullDistance = -e.ScrollY;
 				image.TranslationY = 0;
 				// Pulling 80 on a 160-high view gives a scale of (160+80)/160 = 1.5; the scale
 				// never exceeds 2.
-				image.Scale = Math.Min((Height + heightReq) / Height, 2);
+				image.Scale = Math.Min((Height + pullDistance) / Height, 2);
 				// Clipping is turned off so the zoomed image can spill past the section.
 				IsClippedToBounds = false;
 			}

@@ -65,7 +65,7 @@ namespace Core.Views
             var scrollView = new ScrollView();
 
             // A view has one parent, so each row of readings gets a spacer of its own.
-            System.Func<Label> spacerLabel = () => new Label()
+            System.Func<Label> createSpacer = () => new Label()
             {
                 WidthRequest = 5
             };
@@ -179,37 +179,37 @@ namespace Core.Views
             g.AddView(label, 0, 0);
             label = ViewExtensions.CreateLabel(null, "Model.ApparentTemperature", null, new NumberConverter(false, true, 0));
             label.TextColor = Color.White;
-            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal,Spacing = 0 ,Padding=0, Children= {spacerLabel(), label, new Label(){Text="˚", TextColor = Color.White}}},0,1);
+            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal,Spacing = 0 ,Padding=0, Children= {createSpacer(), label, new Label(){Text="˚", TextColor = Color.White}}},0,1);
             label = new Label(){Text="Chance of Rain:", HorizontalTextAlignment = TextAlignment.End, TextColor = Color.White};
             g.AddView(label, 1, 0);
             label = ViewExtensions.CreateLabel(null, "Model.PrecipProbability", null, new NumberConverter(true, true, 0));
             label.TextColor = Color.White;
-            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0, Padding=0, Children= {spacerLabel(), label, new Label(){Text="%", TextColor = Color.White}}},1,1);
+            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0, Padding=0, Children= {createSpacer(), label, new Label(){Text="%", TextColor = Color.White}}},1,1);
             label = new Label(){Text="Humidity:", HorizontalTextAlignment = TextAlignment.End, TextColor = Color.White};
             g.AddView(label, 2, 0);
             label = ViewExtensions.CreateLabel(null, "Model.Humidity", null, new NumberConverter(true, true, 0));
             label.TextColor = Color.White;
-            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0, Padding=0,Children= {spacerLabel(), label, new Label(){Text="%", TextColor = Color.White}}},2,1);
+            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0, Padding=0,Children= {createSpacer(), label, new Label(){Text="%", TextColor = Color.White}}},2,1);
             label = new Label(){Text="Wind:", HorizontalTextAlignment = TextAlignment.End, TextColor = Color.White};
             g.AddView(label, 3, 0);
             label = ViewExtensions.CreateLabel(null, "Model.WindSpeed", null, new NumberConverter(false, true, 0));
             label.TextColor = Color.White;
-            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal,Spacing = 0, Padding=0,Children= {spacerLabel(), label}},3,1);
+            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal,Spacing = 0, Padding=0,Children= {createSpacer(), label}},3,1);
             label = new Label(){Text="Dew Point:", HorizontalTextAlignment = TextAlignment.End, TextColor = Color.White};
             g.AddView(label, 4, 0);
             label = ViewExtensions.CreateLabel(null, "Model.DewPoint", null, new NumberConverter(false, true, 0));
             label.TextColor = Color.White;
-            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0, Padding=0, Children= {spacerLabel(), label, new Label(){Text="˚", TextColor = Color.White}}},4,1);
+            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0, Padding=0, Children= {createSpacer(), label, new Label(){Text="˚", TextColor = Color.White}}},4,1);
             label = new Label(){Text="Visibility:", HorizontalTextAlignment = TextAlignment.End, TextColor = Color.White};
             g.AddView(label, 5, 0);
             label = ViewExtensions.CreateLabel(null, "Model.Visibility", null, new NumberConverter(false, true, 1));
             label.TextColor = Color.White;
-            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0,Padding=0, Children= {spacerLabel(), label, new Label(){Text="mi", TextColor = Color.White}}},5,1);
+            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0,Padding=0, Children= {createSpacer(), label, new Label(){Text="mi", TextColor = Color.White}}},5,1);
             label = new Label(){Text="Cloud Cover:", HorizontalTextAlignment = TextAlignment.End, TextColor = Color.White};
             g.AddView(label, 6, 0);
             label = ViewExtensions.CreateLabel(null, "Model.CloudCover", null, new NumberConverter(true, true, 0));
             label.TextColor = Color.White;
-            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0, Padding=0, Children= {spacerLabel(), label, new Label(){Text="%", TextColor = Color.White}}},6,1);
+            g.AddView(new StackLayout(){ Orientation = StackOrientation.Horizontal, Spacing = 0, Padding=0, Children= {createSpacer(), label, new Label(){Text="%", TextColor = Color.White}}},6,1);
             stack.Children.Add(g);
 
             stack.Children.Add(new SeparatorView()
