@@ -101,17 +101,17 @@ namespace Core
 			return new ViewPage (path, title, view, filterGroupId);
 		}
 
-		public Page CreateWebPage (string path, string title)
+		public Page CreateWebPage (string url, string title)
 		{
 			return ViewFactory.CreatePage<WebViewModel> ((vm, page) => {
-				vm.Url = path;
+				vm.Url = url;
 				vm.Title = title;
 			});
 		}
 
-		public static Task BeginInvokeOnMainThreadAsync (Func<Task> a)
+		public static Task BeginInvokeOnMainThreadAsync (Func<Task> action)
 		{
-			return Device.InvokeOnMainThreadAsync (a);
+			return Device.InvokeOnMainThreadAsync (action);
 		}
 
 		/// <summary>

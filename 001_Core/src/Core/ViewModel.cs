@@ -365,9 +365,9 @@ namespace Core
 
         #region utilties
 
-        public void RunOnUIThread (Action a)
+        public void RunOnUIThread (Action action)
         {
-            Device.BeginInvokeOnMainThread (a);
+            Device.BeginInvokeOnMainThread (action);
         }
 
         /// <summary>
@@ -413,9 +413,9 @@ namespace Core
         #endregion
 
 
-        public Page CreateWebPage (string path, string title)
+        public Page CreateWebPage (string url, string title)
         {
-            return App.Instance.CreateWebPage (path: path, title: title);
+            return App.Instance.CreateWebPage (url: url, title: title);
         }
 
         public Page CreateViewPage (string path, string title, ViewFragmentDescriptor view = null, string filterGroupId = null)
@@ -429,8 +429,8 @@ namespace Core
         /// </summary>
         public async Task PushViewPageAsync (string path, string title, ViewFragmentDescriptor view = null, string filterGroupId = null)
         {
-            var p = CreateViewPage(path: path, title: title, view: view, filterGroupId: filterGroupId);
-            await Navigation.PushAsync (p, true);
+            var page = CreateViewPage(path: path, title: title, view: view, filterGroupId: filterGroupId);
+            await Navigation.PushAsync (page, true);
             tracker.TrackScreen(path);
         }
 

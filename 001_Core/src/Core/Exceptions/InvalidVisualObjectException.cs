@@ -15,9 +15,9 @@ namespace Core.Exceptions
 		/// <summary>
 		/// CallerMemberName fills name with the calling member when it is omitted.
 		/// </summary>
-		public InvalidVisualObjectException (Type inflatedtype, [CallerMemberName] String name = null) : base (String.Format ("Invalid template inflated in {0}. Datatemplates must inflate to Xamarin.Forms.View(and subclasses) or a Xamarin.Forms.ViewCell(or subclasses).\nActual Type received: [{1}]", name, inflatedtype.Name))
+		public InvalidVisualObjectException (Type inflatedType, [CallerMemberName] String name = null) : base (String.Format ("Invalid template inflated in {0}. Datatemplates must inflate to Xamarin.Forms.View(and subclasses) or a Xamarin.Forms.ViewCell(or subclasses).\nActual Type received: [{1}]", name, inflatedType.Name))
 		{
-			InflatedType = inflatedtype;
+			InflatedType = inflatedType;
 			MemberName = name;
 		}
 

@@ -59,11 +59,11 @@ namespace Core.Helpers
 				}
 				break;
 			case ExternalMapAction external when external.Point != null:
-				var p = external.Point;
-				var at = string.Format (CultureInfo.InvariantCulture, "{0},{1}", p.Lat, p.Lng);
+				var point = external.Point;
+				var latLng = string.Format (CultureInfo.InvariantCulture, "{0},{1}", point.Lat, point.Lng);
 				Open (Device.RuntimePlatform == Device.iOS
-					? $"http://maps.apple.com/?ll={at}&q={Escape (p.Title)}"
-					: $"geo:{at}?q={at}({Escape (p.Title)})");
+					? $"http://maps.apple.com/?ll={latLng}&q={Escape (point.Title)}"
+					: $"geo:{latLng}?q={latLng}({Escape (point.Title)})");
 				break;
 			}
 		}

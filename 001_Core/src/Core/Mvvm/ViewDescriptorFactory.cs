@@ -17,7 +17,7 @@ namespace Core.Mvvm
     /// </summary>
     public static class ViewDescriptorFactory
     {
-        static Dictionary<Type, Type> ViewFactories = new Dictionary<Type, Type>();
+        static Dictionary<Type, Type> ViewModelTypes = new Dictionary<Type, Type>();
 
         public static void RegisterView<TView, TViewDescriptor, TViewModel>()
                     where TView : View
@@ -26,7 +26,7 @@ namespace Core.Mvvm
         {
             // The indexer overwrites an earlier registration for the same descriptor type instead
             // of throwing.
-            ViewFactories[typeof(TViewDescriptor)] = typeof(TViewModel);
+            ViewModelTypes[typeof(TViewDescriptor)] = typeof(TViewModel);
             ViewFactory.RegisterView<TView, TViewModel>();
         }
 
@@ -35,9 +35,9 @@ namespace Core.Mvvm
             // The lookup uses the exact runtime type, so a subclass of a registered descriptor is
             // not found.
             var descriptorType = viewFragmentDescriptor.GetType();
-            if (ViewFactories.ContainsKey(descriptorType)) {
-                var viewType = ViewFactories[viewFragmentDescriptor.GetType()];
-                return ViewFactory.CreateView(viewType, viewFragmentDescriptor, path, filterGroupId) as BaseView;
+            if (ViewModelTypes.ContainsKey(descriptorType)) {
+                var viewModelType = ViewModelTypes[viewFragmentDescriptor.GetType()];
+                return ViewFactory.CreateView(viewModelType, viewFragmentDescriptor, path, filterGroupId) as BaseView;
             }
             // An unregistered descriptor type throws ArgumentNullException, not a lookup error, so
             // callers must catch that type.

@@ -9,14 +9,14 @@ namespace Core.Pages
     {
         public LoadingPage()
         {
-            var indicatior = new ActivityIndicator
+            var indicator = new ActivityIndicator
             {
                 VerticalOptions = LayoutOptions.Center,
                 HorizontalOptions = LayoutOptions.Center
             };
-            indicatior.SetBinding(ActivityIndicator.IsRunningProperty, "IsBusy");
+            indicator.SetBinding(ActivityIndicator.IsRunningProperty, "IsBusy");
             Title = Resx.Strings.Loading;
-            Content = indicatior;
+            Content = indicator;
         }
     }
 }

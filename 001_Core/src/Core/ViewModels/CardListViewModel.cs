@@ -102,57 +102,57 @@ namespace Core.ViewModels
 			// change; a missing model or card list leaves it empty.
 			Cards = new ObservableCollection<ViewModel> ();
 			if (Model?.Cards != null) {
-				foreach (var x in Model.Cards) {
-					Cards.Add (CreateCardViewModel (x));
+				foreach (var card in Model.Cards) {
+					Cards.Add (CreateCardViewModel (card));
 				}
 			}
 		}
 
 		static Dictionary<string, int> MaximumSizes;
 
-		ViewModel CreateCardViewModel (CardViewFragmentDescriptor li)
+		ViewModel CreateCardViewModel (CardViewFragmentDescriptor card)
 		{
 			ViewModel vm;
 			// "card-view-unit" and any unknown renderer fall back to the image-left card.
-			switch (li.Renderer) {
+			switch (card.Renderer) {
 			case "card-view-image-left":
 				vm = new CardViewImageLeftModel {
-					ViewFragmentDescriptor = li,
+					ViewFragmentDescriptor = card,
 				};
 				break;
 			case "card-view-image-right":
 				vm = new CardViewImageRightModel {
-					ViewFragmentDescriptor = li,
+					ViewFragmentDescriptor = card,
 				};
 				break;
 			case "card-view-image-left-small":
 				vm = new CardViewImageLeftSmallModel {
-					ViewFragmentDescriptor = li
+					ViewFragmentDescriptor = card
 				};
 				break;
 			case "card-view-image-top":
 				vm = new CardViewImageTopModel {
-					ViewFragmentDescriptor = li
+					ViewFragmentDescriptor = card
 				};
 				break;
 			case "card-view-image-top-list":
 				vm = new CardViewImageTopListModel {
-					ViewFragmentDescriptor = li
+					ViewFragmentDescriptor = card
 				};
 				break;
 			case "card-view-unit":
 				vm = new CardViewImageLeftModel {
-					ViewFragmentDescriptor = li
+					ViewFragmentDescriptor = card
 				};
 				break;			
 			case "card-view-horizontal-list":
 				vm = new CardViewHorizontalListModel {
-					ViewFragmentDescriptor = li
+					ViewFragmentDescriptor = card
 				};
 				break;
 			default:
 				vm = new CardViewImageLeftModel {
-					ViewFragmentDescriptor = li
+					ViewFragmentDescriptor = card
 				};
 				break;
 			}

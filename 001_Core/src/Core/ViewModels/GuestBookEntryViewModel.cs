@@ -163,7 +163,7 @@ namespace Core.ViewModels
 
 					// Ratings go as strings; Image carries the original server path even when a
 					// new photo is attached.
-					var entry = new GuestBookRequest {
+					var request = new GuestBookRequest {
 						Title = Entry.Title,
 						HomeTown = Entry.HomeTown,
 						Message = Entry.Message,
@@ -173,7 +173,7 @@ namespace Core.ViewModels
 						Image = Model.ImagePath
 					};
 
-					ApiServiceClient r = new ApiServiceClient ();
+					ApiServiceClient client = new ApiServiceClient ();
 
                     Stream photo = null;
                     // Only a newly picked photo yields a FileImageSource; a URI image from the
@@ -184,7 +184,7 @@ namespace Core.ViewModels
                         photo.Position = 0;
                     }
 
-					var result = await r.SubmitGuestbook (Path, entry, photo);
+					var result = await client.SubmitGuestbook (Path, request, photo);
 					// Cleared before the alerts and navigation below; the catch clears it when
 					// SubmitGuestbook throws.
 					IsBusy = false;

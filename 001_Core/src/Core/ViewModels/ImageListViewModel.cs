@@ -115,14 +115,14 @@ namespace Core.ViewModels
 			Filter.PropertyChanged += Filter_PropertyChanged;
 			var bottomButtons = Model.BottomButtons;
 			if(bottomButtons != null) {
-				var mapAction = bottomButtons.Where(b => b.Type == "map-action").FirstOrDefault();
-				if(mapAction != null) {
-					var mapBoxAction = mapAction as MapAction;
+				var mapButton = bottomButtons.Where(b => b.Type == "map-action").FirstOrDefault();
+				if(mapButton != null) {
+					var mapAction = mapButton as MapAction;
 					// The map starts with all of its points shown.
-					mapBoxAction.FilteredPoints = mapBoxAction.Points;
-					FilteredMapAction = mapBoxAction;
+					mapAction.FilteredPoints = mapAction.Points;
+					FilteredMapAction = mapAction;
 					// Kept so ResetMapActionPointsAndTitle can restore the title.
-					DefaultMapTitle = mapBoxAction.PathTitle;
+					DefaultMapTitle = mapAction.PathTitle;
 				}
 			}
 

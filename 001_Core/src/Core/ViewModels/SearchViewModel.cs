@@ -42,8 +42,8 @@ namespace Core.ViewModels
 		{
 			base.OnPropertyChanged (e);
 			if (e.PropertyName == "PreviousViewModel") {
-				var d = PreviousViewModel?.ViewFragmentDescriptor;
-				source = (d as ImageListViewDescriptor)?.Items ?? (d as ListViewDescriptor)?.Items ?? new List<ListItem> ();
+				var descriptor = PreviousViewModel?.ViewFragmentDescriptor;
+				source = (descriptor as ImageListViewDescriptor)?.Items ?? (descriptor as ListViewDescriptor)?.Items ?? new List<ListItem> ();
 				Search ();
 			} else if (e.PropertyName == "SearchText") {
 				Search ();

@@ -37,7 +37,7 @@ namespace Core.ViewModels
 		}
 
 		/// <summary>
-		/// Expects an Item; any other parameter throws on item.Path.
+		/// Expects a ListItem; any other parameter throws on item.Path.
 		/// </summary>
 		public async Task ExecuteItemCommand(object p)
 		{

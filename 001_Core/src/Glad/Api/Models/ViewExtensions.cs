@@ -41,17 +41,17 @@ namespace Glad.Api.Models
 			{
 				// The view factory is chosen by the "renderer" field, matched without regard to
 				// case.
-				var viewConverter = new JsonVirtualConverter<ViewFragmentDescriptor>("renderer", t =>
+				var viewConverter = new JsonVirtualConverter<ViewFragmentDescriptor>("renderer", renderer =>
 				{
-					if (!ViewFactories.TryGetValue(t, out var factory))
+					if (!ViewFactories.TryGetValue(renderer, out var factory))
 						throw new NotSupportedException();
 					return factory();
 				});
 				// Actions anywhere in the tree, such as BottomButtons, are built from their "type"
 				// field through ActionFactories.
-				var actionConverter = new JsonVirtualConverter<BaseAction>("type", t =>
+				var actionConverter = new JsonVirtualConverter<BaseAction>("type", type =>
 				{
-					if (!ActionExtensions.ActionFactories.TryGetValue(t, out var factory))
+					if (!ActionExtensions.ActionFactories.TryGetValue(type, out var factory))
 						throw new NotSupportedException();
 					return factory();
 				});
